@@ -4,10 +4,8 @@ using NUnit.Framework;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using static BusinessWorksBridge.clsDataModel;
 using System.IO;
 using System.Threading.Tasks;
-using static BusinessWorksBridge.clsLogger;
 
 namespace BusinessWorksBridge
 {
@@ -397,7 +395,7 @@ namespace BusinessWorksBridge
 
         private void bWAccessSalesOrderFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            RunBWGAccess_SalesOrder_FileCreationForSelectedRows();
         }
 
         /// <summary>

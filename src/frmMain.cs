@@ -79,6 +79,7 @@ namespace BusinessWorksBridge
         private System.Windows.Forms.Label lblAvalaraStatus;
         private System.Windows.Forms.Button btnExportToBusinessWorks;
         private System.Windows.Forms.Button btnRefreshInvoicesAndSalesOrders;
+        private System.Windows.Forms.Button btnLoadSalesOrderAndInvoices;
         private Infragistics.Win.UltraWinTabControl.UltraTabControl tabSalesOrdersAndInvoices;
         private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage2;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl pageSalesOrders;
@@ -685,7 +686,8 @@ namespace BusinessWorksBridge
 
         private void btnLoadSalesOrderAndInvoices_Click(object sender, EventArgs e)
         {
-
+            LoadSalesOrdersAndInvoices(dateStart.Value, dateEnd.Value);
+            LoadSalesOrdersAndInvoicesDetail(dateStart.Value, dateEnd.Value);
         }
 
 
