@@ -436,7 +436,7 @@ namespace BusinessWorksBridge
                                 // Document Line Id is sent as the line number so that the lines in
                                 // the response can be matched back to grid rows. Only lines
                                 // flagged T are sent, so a document with none sends no lines.
-                                t.WithLine(Convert.ToDecimal(dataRow["UnitPrice"]), Convert.ToDecimal(dataRow["OrderQty"]), "P0000000", null, null, null, dataRow["Document Line Id"].ToString());
+                                t.WithLine(Convert.ToDecimal(dataRow["UnitPrice"]) * Convert.ToDecimal(dataRow["OrderQty"]), Convert.ToDecimal(dataRow["OrderQty"]), "P0000000", null, null, null, dataRow["Document Line Id"].ToString());
                             }
                         }
 
