@@ -14,6 +14,15 @@ namespace BusinessWorksBridge
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An error that leaves a handler shows the standard dialog, as .NET Framework does: Continue
+            // goes on, Quit ends the program.
+            Application.ThreadException += (sender, e) =>
+            {
+                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                {
+                    Application.Exit();
+                }
+            };
 
             if (args.Length > 0 && args[0] == "frmMain")
             {

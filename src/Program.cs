@@ -120,9 +120,8 @@ namespace BusinessWorksBridge
                         newLineSum += "," + row.Cells["Field17"].Value.ToString();
 
 
-                        // index counts every data row visited, including rows that were not
-                        // included or that failed. The leading newline is therefore left off only
-                        // when the first grid row is included.
+                        // index counts the orders already written, so the leading newline is
+                        // left off only for the first of them.
                         if (index == 0)
                         {
                             strHeader = newLine;
@@ -166,6 +165,7 @@ namespace BusinessWorksBridge
                         // AppendToResultsFile returns the error text instead of throwing, so a
                         // failed write never reaches the catch blocks below.
                         strResult = AppendToResultsFile(txtBWGAccessTempDirectory.Text + "/" + strFileName, strHeader);
+                        index += 1;
                     }
                 }
                 catch (AvaTaxError ex)
@@ -178,10 +178,6 @@ namespace BusinessWorksBridge
                 {
                     row.Cells["Message"].Value = ex.ToString();
                 }
-
-                // Advanced for every row, including skipped and failed ones, so the bar counts
-                // rows visited rather than rows written.
-                index += 1;
 
                 // increment the progress bar so the users can see that something
                 // is happening

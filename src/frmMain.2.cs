@@ -674,6 +674,9 @@ namespace BusinessWorksBridge
                         // file name are joined with it. result is cleared again at the top of the
                         // next row.
                         result = AppendToResultsFile(txtBWGAccessTempDirectory.Text + "/" + newFileName, result);
+                        // row counts the documents written, so only the first starts without a
+                        // line break.
+                        row = row + 1;
                     }
 
 
@@ -688,8 +691,6 @@ namespace BusinessWorksBridge
                 {
                     currentRow.Cells["Message"].Value = ee.ToString();
                 }
-                // row counts every enumerated row, ticked or not.
-                row = row + 1;
                 ultraProgressBar1.Value += 1;
                 ultraProgressBar1.Refresh();
 

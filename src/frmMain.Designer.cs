@@ -299,7 +299,7 @@ namespace BusinessWorksBridge
             this.richTextBox2.Name = "richTextBox2";
             this.richTextBox2.ReadOnly = true;
             this.richTextBox2.Size = new System.Drawing.Size(360, 124);
-            this.richTextBox2.Text = "Sales Order reads the accounting database through its ODBC data source. Development edits the local OED records. Configuration holds the folder the import files are written to.";
+            this.richTextBox2.Visible = false;
             // 
             // richTextBox1
             // 
@@ -307,7 +307,7 @@ namespace BusinessWorksBridge
             this.richTextBox1.Name = "richTextBox1";
             this.richTextBox1.ReadOnly = true;
             this.richTextBox1.Size = new System.Drawing.Size(360, 124);
-            this.richTextBox1.Text = "Sales Orders and Invoices loads the quotes (or, with Load Sales Orders, the orders) dated in the chosen range, computes their sales tax and writes the import file for the rows ticked Include.";
+            this.richTextBox1.Visible = false;
             // 
             // ultraGroupBox3
             // 

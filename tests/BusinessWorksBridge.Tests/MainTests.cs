@@ -197,7 +197,7 @@ namespace BusinessWorksBridge.Tests
 
         /// <summary>
         /// Job 6, import file: Export to BusinessWorks (quotes) and the Generate menu (sales orders) write a header,
-        /// its lines and a summary only for the included row; opening the file afterwards is the desktop's part.
+        /// its lines and a summary only for the included second row, the header on the file's first line; opening the file afterwards is the desktop's part.
         /// </summary>
         [TestCase("btnExportToBusinessWorks", "QTE")]
         [TestCase("bWAccessSalesOrderFileToolStripMenuItem", "SO")]
@@ -215,7 +215,7 @@ namespace BusinessWorksBridge.Tests
                 "/" + tag + "HDR," + dated + ",202.18",
                 "/" + tag + "LI,1006.2,1006.3,1006.4,1006.5,1006.6,1006.7,1006.8,1006.9,1006.10,1006.11,1006.12,1006.13",
                 "/" + tag + "SUM," + dated
-            }, File.ReadAllLines(file).Where(l => l.Length > 0).ToArray());
+            }, File.ReadAllLines(file));
             Assert.AreEqual(",", Column("gridSalesOrdersAndInvoices", "Message"));
         }
         #endregion Rules
