@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -120,40 +119,40 @@ namespace BusinessWorksBridge.Tests
             Assert.AreEqual("2", Column("gridOedSummaryInfo", "id"));
         }
 
-        /// <summary>Job 6: activating a document filters the lines to its Document Id and shows its ReturnModel; Select all / Clear all tick and untick Include.</summary>
+        /// <summary>
+        /// Job 6: Home's button loads the quotes of the date range from BWODBC and shows the page; activating one filters the
+        /// lines to it, whose long description comes quoted; Select all / Clear all tick and untick Include.
+        /// </summary>
         [Test]
-        public void SalesOrdersAndInvoicesPage_ActivateFiltersLinesAndSelectClearAll()
+        public void SalesOrdersAndInvoicesPage_HomeLoadsQuotesActivateFiltersLinesAndSelectClearAll()
         {
-            Bind("QTE");
+            Load("btnSalesOrderAndInvoices", 1, 30);
+            Assert.AreSame(Get<UltraTabPageControl>("pageSalesOrderAndInvoices").Tab, Get<UltraTabControl>("tabMain").SelectedTab);
+            Assert.AreEqual("102,101", Column("gridSalesOrdersAndInvoices", "Document Id"));
+            Assert.AreEqual("300,37", Column("gridSalesOrdersAndInvoices", "Current Taxable Total"));
+            Assert.AreEqual("\"Desks\",\"Office chairs\"", Column("gridSalesOrdersAndInvoices", "Field5"));
             Activate("gridSalesOrdersAndInvoices", 1);
-            Assert.AreEqual("1006", Column("gridSalesOrdersAndInvoiceLines", "Document Line Id"));
-            Assert.AreEqual("model 202", Get<TextBox>("txtReturnModel").Text);
-            Activate("gridSalesOrdersAndInvoices", 0);
-            Assert.AreEqual("1005,1004,1009", Column("gridSalesOrdersAndInvoiceLines", "Document Line Id"));
-            Assert.AreEqual("model 201", Get<TextBox>("txtReturnModel").Text);
+            Assert.AreEqual("1001,1002", Column("gridSalesOrdersAndInvoiceLines", "Document Line Id"));
+            Assert.AreEqual("\"Office chair, black\",\"Chair mat, clear\"", Column("gridSalesOrdersAndInvoiceLines", "Field13"));
             FormDriver.Click(m_form, "lnkSelectAll");
-            Assert.AreEqual("True,True", Column("gridSalesOrdersAndInvoices", "Include"));
+            Assert.AreEqual("1,1", Column("gridSalesOrdersAndInvoices", "Include"));
             FormDriver.Click(m_form, "lnkClearAll");
-            Assert.AreEqual("False,False", Column("gridSalesOrdersAndInvoices", "Include"));
+            Assert.AreEqual("0,0", Column("gridSalesOrdersAndInvoices", "Include"));
         }
         #endregion Jobs
 
         #region Rules
-        /// <summary>Job 6, loaders: Load Quotes and the Home button reach the quote loader, Load Sales Orders the order loader, whose SQL the stand-in cannot parse.</summary>
+        /// <summary>Job 6, loaders: Load Quotes and Load Sales Orders keep the documents dated in the range; the taxable total sums the taxable lines, the current tax the three taxes.</summary>
         [Test]
-        public void Loaders_ButtonsReachTheirLoaderAndTheStandInSqlErrorSurfaces()
+        public void Loaders_KeepTheRangeAndSumTheTaxableLines()
         {
-            var buttons = new Dictionary<string, string>
-            {
-                { "btnRefreshInvoicesAndSalesOrders", "LoadSalesQuotes" }, { "btnSalesOrderAndInvoices", "LoadSalesQuotes" },
-                { "btnLoadSalesOrderAndInvoices", "LoadSalesOrdersAndInvoices" }
-            };
-            foreach (KeyValuePair<string, string> button in buttons)
-            {
-                Exception error = Assert.Throws<TargetInvocationException>(() => FormDriver.Click(m_form, button.Key)).InnerException;
-                StringAssert.Contains("near \"ISNULL\": syntax error", error.Message);
-                StringAssert.Contains("frmMain." + button.Value + " ", error.StackTrace);
-            }
+            Load("btnRefreshInvoicesAndSalesOrders", 3, 13);
+            Assert.AreEqual("102", Column("gridSalesOrdersAndInvoices", "Document Id"));
+            Load("btnLoadSalesOrderAndInvoices", 3, 13);
+            Assert.AreEqual("201", Column("gridSalesOrdersAndInvoices", "Document Id"));
+            Assert.AreEqual("50", Column("gridSalesOrdersAndInvoices", "Current Taxable Total"));
+            Assert.AreEqual("3.1", Column("gridSalesOrdersAndInvoices", "Current Tax Calculation"));
+            Assert.AreEqual("1004,1005", Column("gridSalesOrdersAndInvoiceLines", "Document Line Id"));
         }
 
         /// <summary>Job 5, OED save: an edited header and a line item added through the template row reach BWBridge.db.</summary>
@@ -185,37 +184,33 @@ namespace BusinessWorksBridge.Tests
         [Test]
         public void TaxRun_IncludedRowsOnlyAndLineTaxMatchedByDocumentLineId()
         {
-            Bind("QTE");
-            Get<UltraGrid>("gridSalesOrdersAndInvoices").Rows[0].Cells["Include"].Value = true;
+            Load("btnLoadSalesOrderAndInvoices", 1, 30);
+            Get<UltraGrid>("gridSalesOrdersAndInvoices").Rows[1].Cells["Include"].Value = true;
             Assert.AreEqual(new[] { "Tax Calculation Complete." }, FormDriver.Click(m_form, "btnRunAvalaraTaxComputation"));
-            Assert.AreEqual("2.91,0", Column("gridSalesOrdersAndInvoices", "Avalara Tax Calculation"));
-            Assert.AreEqual("Sales Order proposal generated. (temporary),", Column("gridSalesOrdersAndInvoices", "Message"));
-            StringAssert.Contains("\"totalTax\": 2.91", Get<UltraGrid>("gridSalesOrdersAndInvoices").Rows[0].Cells["ReturnModel"].Value.ToString());
-            Assert.AreEqual(new[] { "1005:0", "1004:0.73", "1009:2.18", "1006:0" },
+            Assert.AreEqual("0,3.63", Column("gridSalesOrdersAndInvoices", "Avalara Tax Calculation"));
+            Assert.AreEqual(",Sales Order proposal generated. (temporary)", Column("gridSalesOrdersAndInvoices", "Message"));
+            StringAssert.Contains("\"totalTax\": 3.63", Get<UltraGrid>("gridSalesOrdersAndInvoices").Rows[1].Cells["ReturnModel"].Value.ToString());
+            Assert.AreEqual(new[] { "1004:3.63", "1005:0", "1006:0" },
                 Get<DataView>("m_dvSalesOrderLines").Table.Rows.Cast<DataRow>().Select(r => r["Document Line Id"] + ":" + r["Avalara Tax Calculation"]).ToArray());
         }
 
         /// <summary>
-        /// Job 6, import file: Export to BusinessWorks (quotes) and the Generate menu (sales orders) write a header,
-        /// its lines and a summary only for the included second row, the header on the file's first line; opening the file afterwards is the desktop's part.
+        /// Job 6, import file: Export File (quotes) and the Generate menu (sales orders) write a header, its lines and a summary
+        /// only for the included second row, the header on the file's first line; opening the file afterwards is the desktop's part.
         /// </summary>
-        [TestCase("btnExportToBusinessWorks", "QTE")]
-        [TestCase("bWAccessSalesOrderFileToolStripMenuItem", "SO")]
-        public void ImportFile_WritesRecordsOnlyForIncludedRows(string control, string tag)
+        [TestCase("btnRefreshInvoicesAndSalesOrders", "btnExportToBusinessWorks", "/QTEHDR,C100,O,Q1001,\"Office chairs\",PO-1,09/02/2019,09/02/2019,09/20/2019,09/05/2019,\"Ground\",Origin,NET30,T,REP1,0,50,", "/QTELI,6,CHAIR,,,2,12.5,0,25,4000,T,MAIN,\"Office chair, black\"")]
+        [TestCase("btnLoadSalesOrderAndInvoices", "bWAccessSalesOrderFileToolStripMenuItem", "/SOHDR,C100,O,S2001,\"Office chairs\",PO-3,09/03/2019,09/03/2019,09/21/2019,09/06/2019,\"Ground\",Origin,NET30,T,REP1,0,100,", "/SOLI,6,CHAIR,,,4,12.5,0,50,4000,T,MAIN,\"Office chair, black\"")]
+        public void ImportFile_WritesRecordsOnlyForIncludedRows(string load, string control, string header, string line)
         {
-            Bind(tag);
+            Load(load, 1, 30);
             Get<TextBox>("txtBWGAccessTempDirectory").Text = m_folder;
             Get<UltraGrid>("gridSalesOrdersAndInvoices").Rows[1].Cells["Include"].Value = true;
             Exception error = Assert.Catch(() => FormDriver.Click(m_form, control));
             StringAssert.Contains("Access denied", (error.InnerException ?? error).Message);
-            string file = Directory.GetFiles(m_folder, "SalesOrder*.txt").Single();
-            string dated = "202.2,202.3,202.4,202.5,202.6,09/14/2019,09/14/2019,09/14/2019,09/14/2019,202.11,202.12,202.13,202.14,202.15,202.16,202.17";
-            Assert.AreEqual(new[]
-            {
-                "/" + tag + "HDR," + dated + ",202.18",
-                "/" + tag + "LI,1006.2,1006.3,1006.4,1006.5,1006.6,1006.7,1006.8,1006.9,1006.10,1006.11,1006.12,1006.13",
-                "/" + tag + "SUM," + dated
-            }, File.ReadAllLines(file));
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_folder, "SalesOrder*.txt").Single());
+            Assert.AreEqual(header, lines[0]);
+            Assert.AreEqual(line, lines[1]);
+            Assert.AreEqual(header.Substring(0, header.Length - 1).Replace("HDR,", "SUM,"), lines.Last());
             Assert.AreEqual(",", Column("gridSalesOrdersAndInvoices", "Message"));
         }
         #endregion Rules
@@ -229,44 +224,12 @@ namespace BusinessWorksBridge.Tests
             Activate("gridOedHdr", 0);
         }
 
-        /// <summary>
-        /// Shows the Sales Orders and Invoices page with two documents shaped like the loaders' result, as
-        /// the loaders bind them: 201 (CA) with lines 1005 (not taxable), 1004 and 1009, and 202 (WA) with
-        /// line 1006; 1009 is 3 at 10.00. Field n of document or line k holds "k.n"; a header's Field7 to Field10 are dates.
-        /// </summary>
-        private void Bind(string tag)
+        /// <summary>Sets the range to the given days of September 2019 and presses a loader button.</summary>
+        private void Load(string button, int first, int last)
         {
-            Get<UltraTabControl>("tabMain").SelectedTab = Get<UltraTabPageControl>("pageSalesOrderAndInvoices").Tab;
-            Get<UltraGrid>("gridSalesOrdersAndInvoices").DataSource = Table(
-                "Include|Document Id|ShipTO_Address1|ShipTO_Address2|ShipTO_City|ShipTO_State|ShipTO_ZipCode|Avalara Tax Calculation|Message|ReturnModel", tag + "HDR", 19,
-                new object[] { false, 201, "123 Main Street", "", "Irvine", "CA", "92615", 0m, "", "model 201" },
-                new object[] { false, 202, "100 Pine Street", "Suite 2", "Seattle", "WA", "98101", 0m, "", "model 202" });
-            DataView lines = Get<DataView>("m_dvSalesOrderLines");
-            lines.Table = Table("Document Id|Document Line Id|IsTaxable|UnitPrice|OrderQty|Avalara Tax Calculation", tag + "LI", 14,
-                new object[] { 201, 1005, "F", 20m, 1m, 0m }, new object[] { 201, 1004, "T", 10m, 1m, 0m },
-                new object[] { 201, 1009, "T", 10m, 3m, 0m }, new object[] { 202, 1006, "T", 18m, 1m, 0m });
-            Get<UltraGrid>("gridSalesOrdersAndInvoiceLines").DataSource = lines;
-        }
-
-        /// <summary>A table of the named columns, typed by the first row, followed by Field0 to Field(fields - 1).</summary>
-        private static DataTable Table(string names, string tag, int fields, params object[][] rows)
-        {
-            var table = new DataTable(tag);
-            string[] columns = names.Split('|');
-            for (int i = 0; i < columns.Length; i++)
-            {
-                table.Columns.Add(columns[i], rows[0][i].GetType());
-            }
-            Func<object, int, object> field = (key, n) => n == 0 ? "/" : n == 1 ? tag : fields == 19 && n >= 7 && n <= 10 ? (object)new DateTime(2019, 9, 14) : key + "." + n;
-            for (int n = 0; n < fields; n++)
-            {
-                table.Columns.Add("Field" + n, field(0, n).GetType());
-            }
-            foreach (object[] row in rows)
-            {
-                table.Rows.Add(row.Concat(Enumerable.Range(0, fields).Select(n => field(row[1], n))).ToArray());
-            }
-            return table;
+            Get<DateTimePicker>("dateStart").Value = new DateTime(2019, 9, first);
+            Get<DateTimePicker>("dateEnd").Value = new DateTime(2019, 9, last);
+            Assert.IsEmpty(FormDriver.Click(m_form, button));
         }
 
         /// <summary>Makes the grid's row current, as a click on it does.</summary>
