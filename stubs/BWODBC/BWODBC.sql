@@ -4,19 +4,19 @@
 CREATE TABLE ARCustomer (SKARCustomer INTEGER PRIMARY KEY, ID VARCHAR(20), Name VARCHAR(50));
 CREATE TABLE OEQuote (SKOEQuote INTEGER PRIMARY KEY, QuoteNo VARCHAR(20), QuoteDate DATE, FKARCustomer INTEGER,
   Description VARCHAR(50), ShipTO_Name VARCHAR(50), ShipTO_Address1 VARCHAR(50), ShipTO_Address2 VARCHAR(50),
-  ShipTO_City VARCHAR(30), ShipTO_State VARCHAR(2), ShipTo_ZipCode VARCHAR(10), Tax1_Amt NUMERIC, Tax2_Amt NUMERIC,
-  Tax3_Amt NUMERIC, PONo VARCHAR(20), RequiredDate DATE, ActivationDate DATE, ShipVia VARCHAR(30), FOB VARCHAR(30),
+  ShipTO_City VARCHAR(30), ShipTO_State VARCHAR(2), ShipTo_ZipCode VARCHAR(10), Tax1_Amt DOUBLE, Tax2_Amt DOUBLE,
+  Tax3_Amt DOUBLE, PONo VARCHAR(20), RequiredDate DATE, ActivationDate DATE, ShipVia VARCHAR(30), FOB VARCHAR(30),
   FKARTerms VARCHAR(10), IsTaxable CHAR(1), FKARSalesRep VARCHAR(10), NoteNo INTEGER, ConvertProbability INTEGER);
 CREATE TABLE OESalesOrder (SKOESalesOrder INTEGER PRIMARY KEY, OrderNo VARCHAR(20), QuoteDate DATE, FKARCustomer INTEGER,
   Description VARCHAR(50), ShipTO_Name VARCHAR(50), ShipTO_Address1 VARCHAR(50), ShipTO_Address2 VARCHAR(50),
-  ShipTO_City VARCHAR(30), ShipTO_State VARCHAR(2), ShipTo_ZipCode VARCHAR(10), Tax1_Amt NUMERIC, Tax2_Amt NUMERIC,
-  Tax3_Amt NUMERIC, PONo VARCHAR(20), RequiredDate DATE, ActivationDate DATE, ShipVia VARCHAR(30), FOB VARCHAR(30),
+  ShipTO_City VARCHAR(30), ShipTO_State VARCHAR(2), ShipTo_ZipCode VARCHAR(10), Tax1_Amt DOUBLE, Tax2_Amt DOUBLE,
+  Tax3_Amt DOUBLE, PONo VARCHAR(20), RequiredDate DATE, ActivationDate DATE, ShipVia VARCHAR(30), FOB VARCHAR(30),
   FKARTerms VARCHAR(10), IsTaxable CHAR(1), FKARSalesRep VARCHAR(10), NoteNo INTEGER, ConvertProbability INTEGER);
 CREATE TABLE OEInvoice (SKOEInvoice INTEGER PRIMARY KEY, InvoiceNo VARCHAR(20), InvoiceDate DATE, FKOESalesOrder INTEGER,
-  FKARCustomer INTEGER, Description VARCHAR(50), Tax1_Amt NUMERIC);
+  FKARCustomer INTEGER, Description VARCHAR(50), Tax1_Amt DOUBLE);
 CREATE TABLE OELineItem (SKOELineItem INTEGER PRIMARY KEY, FKType CHAR(1), FKEntity INTEGER, Type INTEGER, ID VARCHAR(20),
-  Description VARCHAR(50), LongDescription VARCHAR(100), OrderQty NUMERIC, UnitPrice NUMERIC, UnitDiscount NUMERIC,
-  ExtendedPrice NUMERIC, FKARSalesAccount VARCHAR(20), IsTaxable CHAR(1), WarehouseNo VARCHAR(10));
+  Description VARCHAR(50), LongDescription VARCHAR(100), OrderQty DOUBLE, UnitPrice DOUBLE, UnitDiscount DOUBLE,
+  ExtendedPrice DOUBLE, FKARSalesAccount VARCHAR(20), IsTaxable CHAR(1), WarehouseNo VARCHAR(10));
 
 INSERT INTO ARCustomer VALUES (1, 'C100', 'First Customer'), (2, 'C200', 'Second Customer');
 INSERT INTO OEQuote VALUES
@@ -32,7 +32,7 @@ INSERT INTO OESalesOrder VALUES
 INSERT INTO OEInvoice VALUES (301, 'I3001', '2019-09-10', 201, 1, 'Office chairs', 3.1), (302, 'I3002', '2019-09-20', 202, 2, 'Desk lamps', 0);
 INSERT INTO OELineItem VALUES
  (1001, 'O', 101, 6, 'CHAIR', 'Chair', 'Office chair, black', 2, 12.5, 0, 25, '4000', 'T', 'MAIN'),
- (1002, 'O', 101, 6, 'MAT', 'Chair mat', 'Chair mat, clear', 3, 4, 0, 12, '4000', 'T', 'MAIN'),
+ (1002, 'O', 101, 6, 'MAT', 'Chair mat', 'Chair mat, clear', 3, 4.25, 0, 12.75, '4000', 'T', 'MAIN'),
  (1003, 'O', 102, 6, 'DESK', 'Desk', 'Standing desk', 1, 300, 0, 300, '4000', 'T', 'MAIN'),
  (1004, 'O', 201, 6, 'CHAIR', 'Chair', 'Office chair, black', 4, 12.5, 0, 50, '4000', 'T', 'MAIN'),
  (1005, 'O', 201, 6, 'SETUP', 'Setup', 'Setup service', 1, 20, 0, 20, '4100', 'F', 'MAIN'),

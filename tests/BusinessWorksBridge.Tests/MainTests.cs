@@ -129,7 +129,6 @@ namespace BusinessWorksBridge.Tests
             Load("btnSalesOrderAndInvoices", 1, 30);
             Assert.AreSame(Get<UltraTabPageControl>("pageSalesOrderAndInvoices").Tab, Get<UltraTabControl>("tabMain").SelectedTab);
             Assert.AreEqual("102,101", Column("gridSalesOrdersAndInvoices", "Document Id"));
-            Assert.AreEqual("300,37", Column("gridSalesOrdersAndInvoices", "Current Taxable Total"));
             Assert.AreEqual("\"Desks\",\"Office chairs\"", Column("gridSalesOrdersAndInvoices", "Field5"));
             Activate("gridSalesOrdersAndInvoices", 1);
             Assert.AreEqual("1001,1002", Column("gridSalesOrdersAndInvoiceLines", "Document Line Id"));
@@ -142,12 +141,17 @@ namespace BusinessWorksBridge.Tests
         #endregion Jobs
 
         #region Rules
-        /// <summary>Job 6, loaders: Load Quotes and Load Sales Orders keep the documents dated in the range; the taxable total sums the taxable lines, the current tax the three taxes.</summary>
+        /// <summary>
+        /// Job 6, loaders: Load Quotes and Load Sales Orders keep the documents dated in the range, both ends included; the taxable
+        /// total sums the taxable lines, the current tax the three taxes, and both keep their cents after a whole first row.
+        /// </summary>
         [Test]
         public void Loaders_KeepTheRangeAndSumTheTaxableLines()
         {
-            Load("btnRefreshInvoicesAndSalesOrders", 3, 13);
-            Assert.AreEqual("102", Column("gridSalesOrdersAndInvoices", "Document Id"));
+            Load("btnRefreshInvoicesAndSalesOrders", 2, 12);
+            Assert.AreEqual("102,101", Column("gridSalesOrdersAndInvoices", "Document Id"));
+            Assert.AreEqual("300,37.75", Column("gridSalesOrdersAndInvoices", "Current Taxable Total"));
+            Assert.AreEqual("0,1.5", Column("gridSalesOrdersAndInvoices", "Current Tax Calculation"));
             Load("btnLoadSalesOrderAndInvoices", 3, 13);
             Assert.AreEqual("201", Column("gridSalesOrdersAndInvoices", "Document Id"));
             Assert.AreEqual("50", Column("gridSalesOrdersAndInvoices", "Current Taxable Total"));
