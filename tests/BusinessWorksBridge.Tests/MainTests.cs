@@ -134,9 +134,9 @@ namespace BusinessWorksBridge.Tests
             Assert.AreEqual("1001,1002", Column("gridSalesOrdersAndInvoiceLines", "Document Line Id"));
             Assert.AreEqual("\"Office chair, black\",\"Chair mat, clear\"", Column("gridSalesOrdersAndInvoiceLines", "Field13"));
             FormDriver.Click(m_form, "lnkSelectAll");
-            Assert.AreEqual("1,1", Column("gridSalesOrdersAndInvoices", "Include"));
+            Assert.AreEqual("True,True", Column("gridSalesOrdersAndInvoices", "Include"));
             FormDriver.Click(m_form, "lnkClearAll");
-            Assert.AreEqual("0,0", Column("gridSalesOrdersAndInvoices", "Include"));
+            Assert.AreEqual("False,False", Column("gridSalesOrdersAndInvoices", "Include"));
         }
         #endregion Jobs
 
