@@ -35,6 +35,25 @@ static struct
     unsigned long long bitColumns;
 } recent[RECENT];
 
+/* Past the literal, quoted name or -- comment that starts at sql[i] (i < n), or i when none starts there; '' inside
+   a literal reads as two literals side by side. */
+static size_t Skip(const char *sql, size_t n, size_t i)
+{
+    size_t j = i + 1;
+
+    if (sql[i] == '\'' || sql[i] == '"')
+    {
+        for (; j < n && sql[j] != sql[i]; j++);
+        return j < n ? j + 1 : n;
+    }
+    if (sql[i] == '-' && j < n && sql[j] == '-')
+    {
+        for (; j < n && sql[j] != '\n'; j++);
+        return j;
+    }
+    return i;
+}
+
 /* The n characters of sql in SQLite's dialect, as a new NUL-terminated text. */
 static char *Rewrite(const char *sql, size_t n)
 {
@@ -47,21 +66,13 @@ static char *Rewrite(const char *sql, size_t n)
     }
     while (i < n)
     {
-        if (sql[i] == '\'' || sql[i] == '"')
+        j = Skip(sql, n, i);
+        if (j != i)
         {
-            /* A literal or quoted name is copied whole; '' inside a literal reads as two literals side by side. */
-            for (j = i + 1; j < n && sql[j] != sql[i]; j++);
-            j = j < n ? j + 1 : n;
+            /* A literal, quoted name or comment is copied whole. */
             memcpy(o, sql + i, j - i);
             o += j - i;
             literalEnd = sql[i] == '\'' ? o : literalEnd;
-            i = j;
-        }
-        else if (sql[i] == '-' && i + 1 < n && sql[i + 1] == '-')
-        {
-            for (j = i; j < n && sql[j] != '\n'; j++);
-            memcpy(o, sql + i, j - i);
-            o += j - i;
             i = j;
         }
         else if (sql[i] == '+')
@@ -96,37 +107,20 @@ static char *Rewrite(const char *sql, size_t n)
     return out;
 }
 
-/* Past the literal, quoted name or -- comment that starts at sql[i], or i when none starts there. */
-static size_t Skip(const char *sql, size_t i)
+/* Whether the n characters of sql go on with (... AS bit) at i, just after a CAST: the last word before its closing
+   parenthesis is bit. */
+static int IsBitCast(const char *sql, size_t n, size_t i)
 {
-    size_t j = i + 1;
+    size_t j, depth = 0;
 
-    if (sql[i] == '\'' || sql[i] == '"')
-    {
-        for (; sql[j] != '\0' && sql[j] != sql[i]; j++);
-        return sql[j] == '\0' ? j : j + 1;
-    }
-    if (sql[i] == '-' && sql[j] == '-')
-    {
-        for (; sql[j] != '\0' && sql[j] != '\n'; j++);
-        return j;
-    }
-    return i;
-}
-
-/* Whether the text just after a CAST is (... AS bit): the last word before its closing parenthesis is bit. */
-static int IsBitCast(const char *sql)
-{
-    size_t i = 0, j, depth = 0;
-
-    for (; isspace((unsigned char)sql[i]); i++);
-    if (sql[i] != '(')
+    for (; i < n && isspace((unsigned char)sql[i]); i++);
+    if (i == n || sql[i] != '(')
     {
         return 0;
     }
     do
     {
-        j = Skip(sql, i);
+        j = Skip(sql, n, i);
         if (j == i)
         {
             depth += sql[i] == '(';
@@ -134,7 +128,7 @@ static int IsBitCast(const char *sql)
             j = i + 1;
         }
         i = j;
-    } while (depth > 0 && sql[i] != '\0');
+    } while (depth > 0 && i < n);
     for (i--; i > 0 && isspace((unsigned char)sql[i - 1]); i--);
     return depth == 0 && i >= 4 && strncasecmp(sql + i - 3, "bit", 3) == 0 && isspace((unsigned char)sql[i - 4]);
 }
@@ -144,12 +138,12 @@ static int IsBitCast(const char *sql)
 static unsigned long long BitColumns(const char *sql)
 {
     unsigned long long columns = 0;
-    size_t i = 0, j, column = 0, depth = 0;
+    size_t n = strlen(sql), i = 0, j, column = 0, depth = 0;
     int start = 0;
 
-    while (sql[i] != '\0')
+    while (i < n)
     {
-        j = Skip(sql, i);
+        j = Skip(sql, n, i);
         if (j != i)
         {
             /* A comment keeps the start of a column; a literal is its first value. */
@@ -163,7 +157,7 @@ static unsigned long long BitColumns(const char *sql)
             {
                 break;
             }
-            if (start && column < 64 && j - i == 4 && strncasecmp(sql + i, "CAST", 4) == 0 && IsBitCast(sql + j))
+            if (start && column < 64 && j - i == 4 && strncasecmp(sql + i, "CAST", 4) == 0 && IsBitCast(sql, n, j))
             {
                 columns |= 1ULL << column;
             }
