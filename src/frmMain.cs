@@ -585,15 +585,15 @@ namespace BusinessWorksBridge
 
         private void UltraComboOEDDate_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
         {
-            LoadGrid_OEDhdr(ultraComboOEDDate.SelectedText);
+            LoadGrid_OEDhdr(ultraComboOEDDate.Text);
         }
 
 
 
         /// <summary>
         /// Writes pending grid edits to BWBridge.db in order: header, line items, then summary
-        /// info. The three grids and their adapters must already have been loaded, because each
-        /// adapter field is set only by its own load.
+        /// info. A grid that has not been loaded yet is skipped, because each adapter field is set
+        /// only by its own load.
         /// </summary>
         void Save()
         {
@@ -606,43 +606,43 @@ namespace BusinessWorksBridge
 
             DataTable dt = (DataTable)gridOedHdr.DataSource;
 
-            // GetChanges returns null when nothing was edited, which is why each Update is
-            // guarded.
-            DataTable changes = dt.GetChanges();
-
-            // The builder's commands are attached before Update; without them the adapter cannot
-            // write added, changed or deleted rows.
-            m_adapter_OEDhdr.InsertCommand = m_builder_OEDhdr.GetInsertCommand();
-            m_adapter_OEDhdr.UpdateCommand = m_builder_OEDhdr.GetUpdateCommand();
-            m_adapter_OEDhdr.DeleteCommand = m_builder_OEDhdr.GetDeleteCommand();
+            // GetChanges returns null when nothing was edited, and a grid that was never loaded
+            // has no table and no adapter, which is why each Update is guarded.
+            DataTable changes = dt?.GetChanges();
 
             if (changes != null)            {
-                m_adapter_OEDhdr.Update(changes);
+                // The builder's commands are attached before Update; without them the adapter
+                // cannot write added, changed or deleted rows.
+                m_adapter_OEDhdr.InsertCommand = m_builder_OEDhdr.GetInsertCommand();
+                m_adapter_OEDhdr.UpdateCommand = m_builder_OEDhdr.GetUpdateCommand();
+                m_adapter_OEDhdr.DeleteCommand = m_builder_OEDhdr.GetDeleteCommand();
+                // Updating the bound table itself accepts each written row, so a second Save
+                // does not write it again.
+                m_adapter_OEDhdr.Update(dt);
             }
 
              dt = (DataTable)gridOedLineItem.DataSource;
 
-            changes = dt.GetChanges();
-            m_adapter_OED_line_item.InsertCommand = m_builder_OED_line_item.GetInsertCommand();
-            m_adapter_OED_line_item.UpdateCommand = m_builder_OED_line_item.GetUpdateCommand();
-            m_adapter_OED_line_item.DeleteCommand = m_builder_OED_line_item.GetDeleteCommand();
+            changes = dt?.GetChanges();
             if (changes != null)
             {
-                m_adapter_OED_line_item.Update(changes);
+                m_adapter_OED_line_item.InsertCommand = m_builder_OED_line_item.GetInsertCommand();
+                m_adapter_OED_line_item.UpdateCommand = m_builder_OED_line_item.GetUpdateCommand();
+                m_adapter_OED_line_item.DeleteCommand = m_builder_OED_line_item.GetDeleteCommand();
+                m_adapter_OED_line_item.Update(dt);
             }
 
 
              dt = (DataTable)gridOedSummaryInfo.DataSource;
 
-            changes = dt.GetChanges();
-
-            m_adapter_OED_summary_info.InsertCommand = m_builder_OED_summary_info.GetInsertCommand();
-                                                    
-            m_adapter_OED_summary_info.UpdateCommand = m_builder_OED_summary_info.GetUpdateCommand();
-            m_adapter_OED_summary_info.DeleteCommand = m_builder_OED_summary_info.GetDeleteCommand();
+            changes = dt?.GetChanges();
 
             if (changes != null)            {
-                m_adapter_OED_summary_info.Update(changes);
+                m_adapter_OED_summary_info.InsertCommand = m_builder_OED_summary_info.GetInsertCommand();
+                                                    
+                m_adapter_OED_summary_info.UpdateCommand = m_builder_OED_summary_info.GetUpdateCommand();
+                m_adapter_OED_summary_info.DeleteCommand = m_builder_OED_summary_info.GetDeleteCommand();
+                m_adapter_OED_summary_info.Update(dt);
             }
 
 

@@ -427,9 +427,6 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Bound by DataBind, once DisplayMember and ValueMember are set.</summary>
         public new object DataSource { get; set; }
 
-        /// <summary>The picked row's display text.</summary>
-        public new string SelectedText => GetItemText(SelectedItem);
-
         /// <summary>Fills the list with no row picked, then raises InitializeLayout (with no grid layout).</summary>
         public void DataBind()
         {

@@ -159,16 +159,21 @@ namespace BusinessWorksBridge.Tests
             Assert.AreEqual("1004,1005", Column("gridSalesOrdersAndInvoiceLines", "Document Line Id"));
         }
 
-        /// <summary>Job 5, OED save: an edited header and a line item added through the template row reach BWBridge.db.</summary>
+        /// <summary>
+        /// Job 5, OED save: with nothing loaded it writes nothing; an edited header and a line item added through the
+        /// template row reach BWBridge.db, once however often Save is pressed.
+        /// </summary>
         [Test]
         public void OedSave_WritesEditsAndAddedLineItemsToTheDatabase()
         {
+            Assert.AreEqual(new[] { "Saved." }, FormDriver.Click(m_form, "toolOEDSave"));
             PickOedHeader();
             Get<UltraGrid>("gridOedHdr").Rows[1].Cells["added_date"].Value = "2026-12-03";
             // Entering the template row at the bottom adds a line item, as a user's click there does.
             DataGridView lines = Get<UltraGrid>("gridOedLineItem");
             Activate("gridOedLineItem", lines.Rows.Count - 1);
             Get<UltraGrid>("gridOedLineItem").Rows[1].Cells["OED_hdr_id"].Value = 2;
+            Assert.AreEqual(new[] { "Saved." }, FormDriver.Click(m_form, "toolOEDSave"));
             Assert.AreEqual(new[] { "Saved." }, FormDriver.Click(m_form, "toolOEDSave"));
             Assert.AreEqual("1:2026-12-01,2:2026-12-02,3:2026-12-03", Query("SELECT group_concat(id || ':' || added_date) FROM OED_hdr"));
             Assert.AreEqual("1:1,2:1,3:2,4:2", Query("SELECT group_concat(id || ':' || OED_hdr_id) FROM OED_line_item"));
