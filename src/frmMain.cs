@@ -182,7 +182,7 @@ namespace BusinessWorksBridge
 
         private void GridInvoices_AfterRowActivate(object sender, EventArgs e)
         {
-            LoadInvoiceLines(gridInvoices.ActiveRow.Cells["FKOESalesOrder"].Value.ToString());
+            LoadInvoiceLines(gridInvoices.ActiveRow.Cells["SKOEInvoice"].Value.ToString());
         }
 
         private void GridSalesOrders_AfterRowActivate(object sender, EventArgs e)
@@ -333,7 +333,7 @@ namespace BusinessWorksBridge
 
         }
 
-        void LoadInvoiceLines(string SKOESalesOrder)
+        void LoadInvoiceLines(string SKOEInvoice)
         {
 
 
@@ -347,7 +347,7 @@ namespace BusinessWorksBridge
 
             DataTable dt = new DataTable();
             System.Data.Odbc.OdbcDataAdapter da = new OdbcDataAdapter(query, cn);
-            da.SelectCommand.Parameters.AddWithValue("@FKEntity", SKOESalesOrder);
+            da.SelectCommand.Parameters.AddWithValue("@FKEntity", SKOEInvoice);
             da.Fill(dt);
 
             cn.Close();

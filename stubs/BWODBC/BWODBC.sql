@@ -37,5 +37,5 @@ INSERT INTO OELineItem VALUES
  (1004, 'O', 201, 6, 'CHAIR', 'Chair', 'Office chair, black', 4, 12.5, 0, 50, '4000', 'T', 'MAIN'),
  (1005, 'O', 201, 6, 'SETUP', 'Setup', 'Setup service', 1, 20, 0, 20, '4100', 'F', 'MAIN'),
  (1006, 'O', 202, 6, 'LAMP', 'Desk lamp', 'Desk lamp, LED', 5, 18, 0, 90, '4000', 'T', 'MAIN'),
- (1007, 'I', 201, 6, 'CHAIR', 'Chair', 'Office chair, black', 4, 12.5, 0, 50, '4000', 'T', 'MAIN'),
- (1008, 'I', 202, 6, 'LAMP', 'Desk lamp', 'Desk lamp, LED', 5, 18, 0, 90, '4000', 'T', 'MAIN');
+ (1007, 'I', 301, 6, 'CHAIR', 'Chair', 'Office chair, black', 4, 12.5, 0, 50, '4000', 'T', 'MAIN'),
+ (1008, 'I', 302, 6, 'LAMP', 'Desk lamp', 'Desk lamp, LED', 5, 18, 0, 90, '4000', 'T', 'MAIN');
