@@ -163,8 +163,9 @@ namespace BusinessWorksBridge
                         strHeader += newLineSum;
 
                         // AppendToResultsFile returns the error text instead of throwing, so a
-                        // failed write never reaches the catch blocks below.
+                        // failed write never reaches the catch blocks below and is shown here.
                         strResult = AppendToResultsFile(txtBWGAccessTempDirectory.Text + "/" + strFileName, strHeader);
+                        row.Cells["Message"].Value = strResult;
                         index += 1;
                     }
                 }
@@ -194,7 +195,10 @@ namespace BusinessWorksBridge
 
             // Opens the file with the program Windows associates with .txt. The file exists only
             // if at least one row was appended.
-            System.Diagnostics.Process.Start(txtBWGAccessTempDirectory.Text + "/" + strFileName);
+            if (File.Exists(txtBWGAccessTempDirectory.Text + "/" + strFileName))
+            {
+                System.Diagnostics.Process.Start(txtBWGAccessTempDirectory.Text + "/" + strFileName);
+            }
         }
         /// <summary>
         /// Opens the file in append mode and creates it if it is missing. Returns an empty string

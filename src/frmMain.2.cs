@@ -671,9 +671,10 @@ namespace BusinessWorksBridge
                         result += masterSummaryLineItemLine;
 
                         // Windows accepts '/' as a path separator, so the directory text and the
-                        // file name are joined with it. result is cleared again at the top of the
-                        // next row.
+                        // file name are joined with it. result, the write's error text or empty, is
+                        // shown on the row and cleared again at the top of the next row.
                         result = AppendToResultsFile(txtBWGAccessTempDirectory.Text + "/" + newFileName, result);
+                        currentRow.Cells["Message"].Value = result;
                         // row counts the documents written, so only the first starts without a
                         // line break.
                         row = row + 1;
@@ -707,8 +708,11 @@ namespace BusinessWorksBridge
            
 
 
-                //Launch File
-            System.Diagnostics.Process.Start(txtBWGAccessTempDirectory.Text + "/" + newFileName);
+                //Launch File, which exists only if at least one row was written
+            if (File.Exists(txtBWGAccessTempDirectory.Text + "/" + newFileName))
+            {
+                System.Diagnostics.Process.Start(txtBWGAccessTempDirectory.Text + "/" + newFileName);
+            }
         }
 
     }

@@ -206,6 +206,7 @@ namespace BusinessWorksBridge.Tests
         /// <summary>
         /// Job 6, import file: Export File (quotes) and the Generate menu (sales orders) write a header, its lines and a summary
         /// only for the included second row, the header on the file's first line; opening the file afterwards is the desktop's part.
+        /// A write that fails shows its error on the row, and with no file written none is opened.
         /// </summary>
         [TestCase("btnRefreshInvoicesAndSalesOrders", "btnExportToBusinessWorks", "/QTEHDR,C100,O,Q1001,\"Office chairs\",PO-1,09/02/2019,09/02/2019,09/20/2019,09/05/2019,\"Ground\",Origin,NET30,T,REP1,0,50,", "/QTELI,6,CHAIR,,,2,12.5,0,25,4000,T,MAIN,\"Office chair, black\"")]
         [TestCase("btnLoadSalesOrderAndInvoices", "bWAccessSalesOrderFileToolStripMenuItem", "/SOHDR,C100,O,S2001,\"Office chairs\",PO-3,09/03/2019,09/03/2019,09/21/2019,09/06/2019,\"Ground\",Origin,NET30,T,REP1,0,100,", "/SOLI,6,CHAIR,,,4,12.5,0,50,4000,T,MAIN,\"Office chair, black\"")]
@@ -221,6 +222,9 @@ namespace BusinessWorksBridge.Tests
             Assert.AreEqual(line, lines[1]);
             Assert.AreEqual(header.Substring(0, header.Length - 1).Replace("HDR,", "SUM,"), lines.Last());
             Assert.AreEqual(",", Column("gridSalesOrdersAndInvoices", "Message"));
+            Get<TextBox>("txtBWGAccessTempDirectory").Text = Path.Combine(m_folder, "missing");
+            Assert.AreEqual(new[] { "File generation Complete." }, FormDriver.Click(m_form, control));
+            StringAssert.Contains("DirectoryNotFoundException", Get<UltraGrid>("gridSalesOrdersAndInvoices").Rows[1].Cells["Message"].Value.ToString());
         }
         #endregion Rules
 
