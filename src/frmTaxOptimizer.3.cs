@@ -746,7 +746,7 @@ namespace BusinessWorksBridge
                             shipToPostalCode = row["Ship To Zip"].ToString();
                             shipToCountry = row["Ship To Country"].ToString();
                             // If Invoice Date is empty or not a date, this throws. The catch then
-                            // writes the error to Message and the loop moves on to the next row.
+                            // writes the error to Message and the document is not sent.
                             trx_date = Convert.ToDateTime(row["Invoice Date"]);
                             avalara_location_code = row["Company"].ToString();
                             if (docType == "Quote" || docType == "SalesOrder")
@@ -862,7 +862,10 @@ namespace BusinessWorksBridge
                 }
                 catch (Exception ex)
                 {
+                    // A failed row ends the document, so its later lines never go into another
+                    // document's transaction and no transaction is created with a wrong total.
                     input_row["Message"] = ex.ToString();
+                    return;
                 }
             }
         }
@@ -1030,6 +1033,7 @@ namespace BusinessWorksBridge
                 catch (Exception ex)
                 {
                     row.Cells["Message"].Value = ex.ToString();
+                    return;
                 }
             }
         }

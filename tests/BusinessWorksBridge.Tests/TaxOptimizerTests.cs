@@ -315,6 +315,21 @@ namespace BusinessWorksBridge.Tests
             Assert.AreEqual(DBNull.Value, Cell(Orders, "EPSILON05", "HDR", "Avalara Tax"));
         }
 
+        /// <summary>A header the reader could not finish (no order date) is not sent: its error stays, and its lines join no other quote's transaction.</summary>
+        [Test]
+        public void HeaderWithoutDate_NotSent()
+        {
+            string sample = Path.Combine(Path.GetDirectoryName(m_gateway), "Sample.txt");
+            File.WriteAllText(sample, File.ReadAllText(sample).Replace("Warehouse shelving,03/05/2024,", "Warehouse shelving,,"));
+            Open();
+            Sage(0);
+            Tick(Quotes, "ALPHA01");
+            Tick(Quotes, "BETA02");
+            Avalara(0);
+            Assert.AreEqual(51.84m, Cell(Quotes, "ALPHA01", "HDR", "Avalara Tax"));
+            StringAssert.StartsWith("System.InvalidCastException", Cell(Quotes, "BETA02", "HDR", "Message").ToString());
+        }
+
         /// <summary>Invoice checks: an order with no tax is refused, and so is one whose Tax differs from Avalara Tax.</summary>
         [Test]
         public void InvoiceChecks_MissingTaxAndTaxDiffers()
