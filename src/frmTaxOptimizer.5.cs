@@ -29,8 +29,9 @@ namespace BusinessWorksBridge
             FetchResult<Avalara.AvaTax.RestClient.TransactionModel> fetch_result = m_Client.ListTransactionsByCompany(m_avalara_company_code, null, "", "", null, null, "");
 
             // Each fetched transaction becomes one row, with Select off and its code and status
-            // copied as they come back.
-            for (int i = 0; i < fetch_result.count; i++)
+            // copied as they come back. count is the company's total, which can exceed the one
+            // page of transactions that value holds.
+            for (int i = 0; i < fetch_result.value.Count; i++)
             {
                 var dr = m_dtAvalaraTransactions.NewRow();
                 dr["Select"] = false;
@@ -183,16 +184,16 @@ namespace BusinessWorksBridge
 
             FetchResult<Avalara.AvaTax.RestClient.TransactionModel> fetch_result = m_Client.ListTransactionsByCompany(m_avalara_company_code, null, "", "", null, null, "");
 
-            for (int i = 0; i < fetch_result.count; i++)
+            for (int i = 0; i < fetch_result.value.Count; i++)
             {
                 // When a transaction code repeats, the first status and URL are kept and later
                 // ones are skipped, so Add never throws on a duplicate key.
                 if (!myDict1.ContainsKey(Convert.ToString(fetch_result.value[i].code)))
                 {
                     myDict1.Add(Convert.ToString(fetch_result.value[i].code), Convert.ToString(fetch_result.value[i].status));
-                    // The link is built from the account id, the company id and the transaction id
-                    // returned for that transaction.
-                    url = "https://sandbox.admin.avalara.com/cup/a/" + m_avalara_company_account_id + "/c/" + fetch_result.value[i].companyId + "/transactions/" + fetch_result.value[i].id;
+                    // The link is built from the configured environment's site, the account id,
+                    // the company id and the transaction id returned for that transaction.
+                    url = (m_avalara_environment == "SANDBOX" ? "https://sandbox.admin.avalara.com" : "https://admin.avalara.com") + "/cup/a/" + m_avalara_company_account_id + "/c/" + fetch_result.value[i].companyId + "/transactions/" + fetch_result.value[i].id;
                     myDict2.Add(Convert.ToString(fetch_result.value[i].code), url);
                 }
             }

@@ -437,10 +437,12 @@ namespace BusinessWorksBridge
             if (Properties.Settings.Default["AvalaraEnvironment"].ToString().ToUpper() == "SANDBOX")
             {
                 this.rdoConfigSandbox.Checked = true;
+                m_avalara_environment = "SANDBOX";
             }
             else
             {
                 this.rdoConfigProduction.Checked = true;
+                m_avalara_environment = "PRODUCTION";
             }
 
             // Runs after the radio button is set so the stored environment is used.
