@@ -241,15 +241,14 @@ namespace BusinessWorksBridge
                 else if (bValidHeader && split_line[0].Contains(avalara_ax_sage_full_codes_summary))
                 {
                     // Closing the document first means later detail lines are ignored until the
-                    // next header, even if the freight step below throws. Column 9 goes through
-                    // Convert.ToDecimal with the current culture. A non-numeric value throws, the
-                    // catch shows it, and no summary row is added because dr's Document is still
-                    // unset.
+                    // next header, even if the freight step below throws. Column 9 is read as a
+                    // decimal with the current culture; a blank or non-numeric value adds no
+                    // freight line.
                     bValidHeader = false;
 
                     //The default export has no freight detail line,
                     //so add one when a default freight code is configured and the summary carries a freight amount
-                    if (txtConfigDefaultFreightCode.Text.Trim() != "" && Convert.ToDecimal(split_line[9]) > 0)
+                    if (txtConfigDefaultFreightCode.Text.Trim() != "" && decimal.TryParse(split_line[9], out decimal freight) && freight > 0)
                     {
                         // The freight row takes the next line number and grid id, so it falls
                         // after the last detail and before the summary.

@@ -479,6 +479,7 @@ namespace BusinessWorksBridge
             // caller.
             process.WaitForInputIdle();
             process.WaitForExit();
+            process.Dispose();
         }
 
         private string SelectFileDialog(string ext)
@@ -589,6 +590,7 @@ namespace BusinessWorksBridge
                 // message box instead of propagating.
                 process.WaitForInputIdle();
                 process.WaitForExit();
+                process.Dispose();
             }
             catch (Exception ex)
             {
