@@ -19,21 +19,21 @@ namespace BusinessWorksBridge
         /// </summary>
         private void AddGridLineByType(TargetGrid targetGrid, string line)
         {
-            string avalara_ax_sage_full_codes_header = "";
-            string avalara_ax_sage_full_codes_line = "";
-            string avalara_ax_sage_full_codes_summary = "";
-            string avalara_ax_sage_full_codes_freight = "";
+            string record_type_header = "";
+            string record_type_line = "";
+            string record_type_summary = "";
+            string record_type_freight = "";
 
-            string avalara_ax_sage_full_codes_type_description = "";
+            string document_name = "";
 
             if (targetGrid == TargetGrid.SalesQuote)
             {
-                avalara_ax_sage_full_codes_type_description = "Quote";
+                document_name = "Quote";
 
-                avalara_ax_sage_full_codes_header = "QTEHDR";
-                avalara_ax_sage_full_codes_line = "QTELI";
-                avalara_ax_sage_full_codes_summary = "QTESUM";
-                avalara_ax_sage_full_codes_freight = "FREIGHT";
+                record_type_header = "QTEHDR";
+                record_type_line = "QTELI";
+                record_type_summary = "QTESUM";
+                record_type_freight = "FREIGHT";
 
                 // A fresh row is made on every call, even for lines that end up ignored. It joins
                 // the table only at the end.
@@ -41,12 +41,12 @@ namespace BusinessWorksBridge
             }
             else
             {
-                avalara_ax_sage_full_codes_type_description = "Sales Order";
+                document_name = "Sales Order";
 
-                avalara_ax_sage_full_codes_header = "SOHDR";
-                avalara_ax_sage_full_codes_line = "SOLI";
-                avalara_ax_sage_full_codes_summary = "SOSUM";
-                avalara_ax_sage_full_codes_freight = "FREIGHT";
+                record_type_header = "SOHDR";
+                record_type_line = "SOLI";
+                record_type_summary = "SOSUM";
+                record_type_freight = "FREIGHT";
 
                 dr = m_dtSalesOrders.NewRow();
             }
@@ -59,7 +59,7 @@ namespace BusinessWorksBridge
 
                 // Record types are matched with Contains, not equality, so any first field that
                 // contains the code counts as that record type.
-                if (split_line[0].Contains(avalara_ax_sage_full_codes_header))
+                if (split_line[0].Contains(record_type_header))
                 {
                     // Opening a header enables the line and summary branches below. The line
                     // counter restarts so each document numbers its lines from 1.
@@ -130,8 +130,8 @@ namespace BusinessWorksBridge
                     GridId++;
                     dr["GridId"] = GridId;
                     dr["Select"] = false;
-                    dr["Document"] = avalara_ax_sage_full_codes_type_description;
-                    dr["Type"] = avalara_ax_sage_full_codes_header;
+                    dr["Document"] = document_name;
+                    dr["Type"] = record_type_header;
                     dr["Company"] = header_company;
                     dr["Sage Id"] = header_sage_id;
                     dr["Document Id"] = header_document_id;
@@ -141,7 +141,7 @@ namespace BusinessWorksBridge
                     dr["IsTaxable"] = split_line[13];
 
                 }
-                else if (bValidHeader && split_line[0].Contains(avalara_ax_sage_full_codes_line) && (split_line[1] != "H" && split_line[1] != "V"))
+                else if (bValidHeader && split_line[0].Contains(record_type_line) && (split_line[1] != "H" && split_line[1] != "V"))
                 {
                     // Detail lines count only between a header and its summary. Types H and V
                     // never produce a row and do not advance the line or grid counters.
@@ -155,8 +155,8 @@ namespace BusinessWorksBridge
                         // qty 5, price 6, amount 8, taxable 10.
                         dr["GridId"] = GridId;
                         dr["Select"] = false;
-                        dr["Document"] = avalara_ax_sage_full_codes_type_description;
-                        dr["Type"] = avalara_ax_sage_full_codes_line;
+                        dr["Document"] = document_name;
+                        dr["Type"] = record_type_line;
                         dr["Document Id"] = header_document_id;
                         dr["Company"] = header_company;
                         dr["Sage Id"] = header_sage_id;
@@ -175,8 +175,8 @@ namespace BusinessWorksBridge
                     {
                         dr["GridId"] = GridId;
                         dr["Select"] = false;
-                        dr["Document"] = avalara_ax_sage_full_codes_type_description;
-                        dr["Type"] = avalara_ax_sage_full_codes_line;
+                        dr["Document"] = document_name;
+                        dr["Type"] = record_type_line;
                         dr["Document Id"] = header_document_id;
                         dr["Company"] = header_company;
                         dr["Sage Id"] = header_sage_id;
@@ -198,8 +198,8 @@ namespace BusinessWorksBridge
                         // later fields sit one column left: price 5, amount 7, taxable 9.
                         dr["GridId"] = GridId;
                         dr["Select"] = false;
-                        dr["Document"] = avalara_ax_sage_full_codes_type_description;
-                        dr["Type"] = avalara_ax_sage_full_codes_line;
+                        dr["Document"] = document_name;
+                        dr["Type"] = record_type_line;
                         dr["Document Id"] = header_document_id;
                         dr["Company"] = header_company;
                         dr["Sage Id"] = header_sage_id;
@@ -220,8 +220,8 @@ namespace BusinessWorksBridge
                         // column right of the L and N layout.
                         dr["GridId"] = GridId;
                         dr["Select"] = false;
-                        dr["Document"] = avalara_ax_sage_full_codes_type_description;
-                        dr["Type"] = avalara_ax_sage_full_codes_line;
+                        dr["Document"] = document_name;
+                        dr["Type"] = record_type_line;
                         dr["Document Id"] = header_document_id;
                         dr["Company"] = header_company;
                         dr["Sage Id"] = header_sage_id;
@@ -238,7 +238,7 @@ namespace BusinessWorksBridge
                     }
 
                 }
-                else if (bValidHeader && split_line[0].Contains(avalara_ax_sage_full_codes_summary))
+                else if (bValidHeader && split_line[0].Contains(record_type_summary))
                 {
                     // Closing the document first means later detail lines are ignored until the
                     // next header, even if the freight step below throws. Column 9 is read as a
@@ -268,8 +268,8 @@ namespace BusinessWorksBridge
 
                         drFreight["GridId"] = GridId;
                         drFreight["Select"] = false;
-                        drFreight["Document"] = avalara_ax_sage_full_codes_type_description;
-                        drFreight["Type"] = avalara_ax_sage_full_codes_freight;
+                        drFreight["Document"] = document_name;
+                        drFreight["Type"] = record_type_freight;
                         drFreight["Document Id"] = header_document_id;
                         drFreight["Company"] = header_company;
                         drFreight["Sage Id"] = header_sage_id;
@@ -301,8 +301,8 @@ namespace BusinessWorksBridge
                     GridId++;
                     dr["GridId"] = GridId;
                     dr["Select"] = false;
-                    dr["Document"] = avalara_ax_sage_full_codes_type_description;
-                    dr["Type"] = avalara_ax_sage_full_codes_summary;
+                    dr["Document"] = document_name;
+                    dr["Type"] = record_type_summary;
                     dr["Document Id"] = header_document_id;
                     dr["Company"] = header_company;
                     dr["Sage Id"] = header_sage_id;
@@ -379,7 +379,7 @@ namespace BusinessWorksBridge
             System.IO.StreamReader srQuotes = new System.IO.StreamReader(m_sage_export_QUOTE_file_name);
 
             string line;
-            string[] aax_sage_full_codes_details;
+            string[] split_line;
 
             while ((line = srQuotes.ReadLine()) != null)
             {
@@ -387,7 +387,7 @@ namespace BusinessWorksBridge
                 {
                     // This second split is what the summary handling below reads. It must use the
                     // same delimiter and quote as the one inside AddGridLineByType.
-                    aax_sage_full_codes_details = SplitQuoted(line, ',', '\"');
+                    split_line = SplitQuoted(line, ',', '\"');
 
                     // This call must come before the summary check. The summary and freight rows
                     // have to be in the table, and header_document_id must still name the current
@@ -396,7 +396,7 @@ namespace BusinessWorksBridge
 
                     // The literal here must stay in step with the summary code chosen in
                     // AddGridLineByType.
-                    if (aax_sage_full_codes_details[0].Contains("QTESUM"))
+                    if (split_line[0].Contains("QTESUM"))
                     {
                         //set document tax location in details of Quote
                         for (int i = 0; i < m_dtSalesQuotes.Rows.Count; i++)
@@ -409,27 +409,27 @@ namespace BusinessWorksBridge
                                 //document tax on header
                                 if (m_dtSalesQuotes.Rows[i]["Type"].ToString() == "QTEHDR")
                                 {
-                                    //ax_sage_full_codes_details[1]...[3] contain the taxing provider codes
-                                    //ax_sage_full_codes_details[4]...[6] contain the matching taxes
-                                    if (aax_sage_full_codes_details[1] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    //split_line[1]...[3] contain the taxing provider codes
+                                    //split_line[4]...[6] contain the matching taxes
+                                    if (split_line[1] == "AVA") //sage taxing provider code
                                     {
                                         // Provider codes sit in columns 1 to 3 and their taxes in
                                         // columns 4 to 6, and the first AVA slot wins. For
                                         // example, AVA only in column 2 takes the tax from column
                                         // 5. With no AVA code the header's Tax and Avalara Tax
                                         // stay unset.
-                                        m_dtSalesQuotes.Rows[i]["Tax"] = aax_sage_full_codes_details[4];
-                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[4];
+                                        m_dtSalesQuotes.Rows[i]["Tax"] = split_line[4];
+                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = split_line[4];
                                     }
-                                    else if (aax_sage_full_codes_details[2] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    else if (split_line[2] == "AVA") //sage taxing provider code
                                     {
-                                        m_dtSalesQuotes.Rows[i]["Tax"] = aax_sage_full_codes_details[5];
-                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[5];
+                                        m_dtSalesQuotes.Rows[i]["Tax"] = split_line[5];
+                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = split_line[5];
                                     }
-                                    else if (aax_sage_full_codes_details[3] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    else if (split_line[3] == "AVA") //sage taxing provider code
                                     {
-                                        m_dtSalesQuotes.Rows[i]["Tax"] = aax_sage_full_codes_details[6];
-                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[6];
+                                        m_dtSalesQuotes.Rows[i]["Tax"] = split_line[6];
+                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = split_line[6];
                                     }
                                     else
                                     {
@@ -439,14 +439,14 @@ namespace BusinessWorksBridge
 
                                 //populate all document lines, detail,freight and summary
                                 //set overwrite tax and shipping address for all lines to have additional column in grid for copy paste and Excel validation
-                                m_dtSalesQuotes.Rows[i]["Ship To Address1"] = aax_sage_full_codes_details[17];
+                                m_dtSalesQuotes.Rows[i]["Ship To Address1"] = split_line[17];
                                 // Every row of the document gets the address here, but the next
                                 // loop blanks it again on all rows except the header.
-                                m_dtSalesQuotes.Rows[i]["Ship To Address2"] = aax_sage_full_codes_details[18];
+                                m_dtSalesQuotes.Rows[i]["Ship To Address2"] = split_line[18];
                                 m_dtSalesQuotes.Rows[i]["Ship To Address3"] = "";
-                                m_dtSalesQuotes.Rows[i]["Ship To City"] = aax_sage_full_codes_details[19];
-                                m_dtSalesQuotes.Rows[i]["Ship To State"] = aax_sage_full_codes_details[20];
-                                m_dtSalesQuotes.Rows[i]["Ship To Zip"] = aax_sage_full_codes_details[21];
+                                m_dtSalesQuotes.Rows[i]["Ship To City"] = split_line[19];
+                                m_dtSalesQuotes.Rows[i]["Ship To State"] = split_line[20];
+                                m_dtSalesQuotes.Rows[i]["Ship To Zip"] = split_line[21];
                                 m_dtSalesQuotes.Rows[i]["Ship To Country"] = "US";
                             }
                         }
@@ -541,19 +541,19 @@ namespace BusinessWorksBridge
             System.IO.StreamReader srSalesOrders = new System.IO.StreamReader(m_sage_export_SALESORDER_file_name);
 
             string line;
-            string[] aax_sage_full_codes_details;
+            string[] split_line;
 
             while ((line = srSalesOrders.ReadLine()) != null)
             {
                 try
                 {
-                    aax_sage_full_codes_details = SplitQuoted(line, ',', '\"');   
+                    split_line = SplitQuoted(line, ',', '\"');   
 
                     AddGridLineByType(TargetGrid.SalesOrder, line);
 
                     // The literal here must stay in step with the summary code chosen in
                     // AddGridLineByType.
-                    if (aax_sage_full_codes_details[0].Contains("SOSUM"))
+                    if (split_line[0].Contains("SOSUM"))
                     {
                         //set document tax location in details of Sales Order
                         for (int i = 0; i < m_dtSalesOrders.Rows.Count; i++)
@@ -563,25 +563,25 @@ namespace BusinessWorksBridge
                                 //document tax on header
                                 if (m_dtSalesOrders.Rows[i]["Type"].ToString() == "SOHDR")
                                 {
-                                    //ax_sage_full_codes_details[1]...[3] contain the taxing provider codes
-                                    //ax_sage_full_codes_details[4]...[6] contain the matching taxes
-                                    if (aax_sage_full_codes_details[1] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    //split_line[1]...[3] contain the taxing provider codes
+                                    //split_line[4]...[6] contain the matching taxes
+                                    if (split_line[1] == "AVA") //sage taxing provider code
                                     {
                                         // First AVA slot among columns 1 to 3 wins, and its tax is
                                         // taken from the matching column 4 to 6. With no AVA code
                                         // the header tax stays unset.
-                                        m_dtSalesOrders.Rows[i]["Tax"] = aax_sage_full_codes_details[4];
-                                        m_dtSalesOrders.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[4];
+                                        m_dtSalesOrders.Rows[i]["Tax"] = split_line[4];
+                                        m_dtSalesOrders.Rows[i]["Avalara Tax"] = split_line[4];
                                     }
-                                    else if (aax_sage_full_codes_details[2] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    else if (split_line[2] == "AVA") //sage taxing provider code
                                     {
-                                        m_dtSalesOrders.Rows[i]["Tax"] = aax_sage_full_codes_details[5];
-                                        m_dtSalesOrders.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[5];
+                                        m_dtSalesOrders.Rows[i]["Tax"] = split_line[5];
+                                        m_dtSalesOrders.Rows[i]["Avalara Tax"] = split_line[5];
                                     }
-                                    else if (aax_sage_full_codes_details[3] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    else if (split_line[3] == "AVA") //sage taxing provider code
                                     {
-                                        m_dtSalesOrders.Rows[i]["Tax"] = aax_sage_full_codes_details[6];
-                                        m_dtSalesOrders.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[6];
+                                        m_dtSalesOrders.Rows[i]["Tax"] = split_line[6];
+                                        m_dtSalesOrders.Rows[i]["Avalara Tax"] = split_line[6];
                                     }
                                     else
                                     {
@@ -591,14 +591,14 @@ namespace BusinessWorksBridge
 
                                 //populate all document lines, detail,freight and summary
                                 //set overwrite tax and shipping address for all lines to have additional column in grid for copy paste and Excel validation
-                                m_dtSalesOrders.Rows[i]["Ship To Address1"] = aax_sage_full_codes_details[17];
+                                m_dtSalesOrders.Rows[i]["Ship To Address1"] = split_line[17];
                                 // The address set here survives only on the SOHDR row, because the
                                 // next loop blanks it elsewhere.
-                                m_dtSalesOrders.Rows[i]["Ship To Address2"] = aax_sage_full_codes_details[18];
+                                m_dtSalesOrders.Rows[i]["Ship To Address2"] = split_line[18];
                                 m_dtSalesOrders.Rows[i]["Ship To Address3"] = "";
-                                m_dtSalesOrders.Rows[i]["Ship To City"] = aax_sage_full_codes_details[19];
-                                m_dtSalesOrders.Rows[i]["Ship To State"] = aax_sage_full_codes_details[20];
-                                m_dtSalesOrders.Rows[i]["Ship To Zip"] = aax_sage_full_codes_details[21];
+                                m_dtSalesOrders.Rows[i]["Ship To City"] = split_line[19];
+                                m_dtSalesOrders.Rows[i]["Ship To State"] = split_line[20];
+                                m_dtSalesOrders.Rows[i]["Ship To Zip"] = split_line[21];
                                 m_dtSalesOrders.Rows[i]["Ship To Country"] = "US";
                             }
                         }
@@ -670,22 +670,21 @@ namespace BusinessWorksBridge
                 return;
             }
 
-            // These locals hide the form's GridId and line_number fields, so this method leaves
-            // those fields unchanged. dr is still the shared form field.
+            // These locals hide the form's GridId, line_number and bValidHeader fields, so this
+            // method leaves those fields unchanged. dr is still the shared form field. Detail and
+            // summary lines count only between a QTEHDR and its QTESUM.
             int GridId = 0;
             int line_number = 0;
 
             string line;
-            string[] aax_sage_full_codes_details;
+            string[] split_line;
 
             string quote_company = "";
             string quote_sage_id = "";
             string quote_description = "";
             string quote_date = "";
             string quote_document_id = "";
-            // This flag works like bValidHeader: detail and summary lines count only between a
-            // QTEHDR and its QTESUM.
-            bool aax_sage_full_codes_file_is_valid = false;
+            bool bValidHeader = false;
 
             System.IO.StreamReader sr = new System.IO.StreamReader(m_sage_export_QUOTE_file_name);
 
@@ -693,22 +692,22 @@ namespace BusinessWorksBridge
             {
                 try
                 {
-                    aax_sage_full_codes_details = SplitQuoted(line, ',', '\"');
+                    split_line = SplitQuoted(line, ',', '\"');
 
-                    if (aax_sage_full_codes_details[0].Contains("QTEHDR"))
+                    if (split_line[0].Contains("QTEHDR"))
                     {
-                        aax_sage_full_codes_file_is_valid = true;
+                        bValidHeader = true;
 
                         line_number = 0;
 
                         // get quote header info
-                        quote_company = aax_sage_full_codes_details[1];
-                        quote_sage_id = aax_sage_full_codes_details[3];
-                        quote_description = aax_sage_full_codes_details[4];
-                        quote_date = aax_sage_full_codes_details[5];
+                        quote_company = split_line[1];
+                        quote_sage_id = split_line[3];
+                        quote_description = split_line[4];
+                        quote_date = split_line[5];
                         // Same key format as AddGridLineByType: company plus the Sage Id padded to
                         // 12. The loops below rely on it to find the document's rows.
-                        quote_document_id = aax_sage_full_codes_details[1] + aax_sage_full_codes_details[3].PadLeft(12, '0');
+                        quote_document_id = split_line[1] + split_line[3].PadLeft(12, '0');
 
                         GridId++;
                         dr = m_dtSalesQuotes.NewRow();
@@ -722,18 +721,18 @@ namespace BusinessWorksBridge
                         dr["Document Id"] = quote_document_id;
                         dr["Date"] = quote_date;
                         dr["Description"] = quote_description;
-                        dr["IsTaxable"] = aax_sage_full_codes_details[13];
+                        dr["IsTaxable"] = split_line[13];
 
                         m_dtSalesQuotes.Rows.Add(dr);
                     }
-                    else if (aax_sage_full_codes_file_is_valid && aax_sage_full_codes_details[0].Contains("QTELI") && (aax_sage_full_codes_details[1] != "H" && aax_sage_full_codes_details[1] != "V"))
+                    else if (bValidHeader && split_line[0].Contains("QTELI") && (split_line[1] != "H" && split_line[1] != "V"))
                     {
                         line_number++;
                         GridId++;
 
                         dr = m_dtSalesQuotes.NewRow();
 
-                        if (aax_sage_full_codes_details[1] == "L")
+                        if (split_line[1] == "L")
                         {
                             dr["GridId"] = GridId;
                             dr["Select"] = false;
@@ -746,14 +745,14 @@ namespace BusinessWorksBridge
                             dr["Description"] = quote_description;
                             dr["Line #"] = line_number;
                             dr["Item Code"] = "Labor";
-                            dr["Line Description"] = aax_sage_full_codes_details[2];
+                            dr["Line Description"] = split_line[2];
                             // L and N lines read Qty from column 9 here.
-                            dr["Qty"] = aax_sage_full_codes_details[9];
-                            dr["Price"] = aax_sage_full_codes_details[6];
-                            dr["Amount"] = aax_sage_full_codes_details[8];
-                            dr["IsTaxable"] = aax_sage_full_codes_details[10];
+                            dr["Qty"] = split_line[9];
+                            dr["Price"] = split_line[6];
+                            dr["Amount"] = split_line[8];
+                            dr["IsTaxable"] = split_line[10];
                         }
-                        else if (aax_sage_full_codes_details[1] == "N")
+                        else if (split_line[1] == "N")
                         {
                             dr["GridId"] = GridId;
                             dr["Select"] = false;
@@ -766,14 +765,14 @@ namespace BusinessWorksBridge
                             dr["Description"] = quote_description;
                             dr["Line #"] = line_number;
                             dr["Item Code"] = "Non-stock";
-                            dr["Line Description"] = aax_sage_full_codes_details[2];
-                            dr["Qty"] = aax_sage_full_codes_details[9];
-                            dr["Price"] = aax_sage_full_codes_details[6];
-                            dr["Amount"] = aax_sage_full_codes_details[8];
-                            dr["IsTaxable"] = aax_sage_full_codes_details[10];
+                            dr["Line Description"] = split_line[2];
+                            dr["Qty"] = split_line[9];
+                            dr["Price"] = split_line[6];
+                            dr["Amount"] = split_line[8];
+                            dr["IsTaxable"] = split_line[10];
 
                         }
-                        else if (aax_sage_full_codes_details[1] == "M")
+                        else if (split_line[1] == "M")
                         {
                             dr["GridId"] = GridId;
                             dr["Select"] = false;
@@ -786,11 +785,11 @@ namespace BusinessWorksBridge
                             dr["Description"] = quote_description;
                             dr["Line #"] = line_number;
                             dr["Item Code"] = "Misc. charge";
-                            dr["Line Description"] = aax_sage_full_codes_details[2];
+                            dr["Line Description"] = split_line[2];
                             dr["Qty"] = 1;
-                            dr["Price"] = aax_sage_full_codes_details[5];
-                            dr["Amount"] = aax_sage_full_codes_details[7];
-                            dr["IsTaxable"] = aax_sage_full_codes_details[9];
+                            dr["Price"] = split_line[5];
+                            dr["Amount"] = split_line[7];
+                            dr["IsTaxable"] = split_line[9];
                         }
                         else
                         {
@@ -804,20 +803,20 @@ namespace BusinessWorksBridge
                             dr["Date"] = quote_date;
                             dr["Description"] = quote_description;
                             dr["Line #"] = line_number;
-                            dr["Item Code"] = aax_sage_full_codes_details[2];
-                            dr["Line Description"] = aax_sage_full_codes_details[3];
-                            dr["Qty"] = aax_sage_full_codes_details[6];
-                            dr["Price"] = aax_sage_full_codes_details[7];
-                            dr["Amount"] = aax_sage_full_codes_details[9];
-                            dr["IsTaxable"] = aax_sage_full_codes_details[11];
+                            dr["Item Code"] = split_line[2];
+                            dr["Line Description"] = split_line[3];
+                            dr["Qty"] = split_line[6];
+                            dr["Price"] = split_line[7];
+                            dr["Amount"] = split_line[9];
+                            dr["IsTaxable"] = split_line[11];
 
                         }
 
                         m_dtSalesQuotes.Rows.Add(dr);
                     }
-                    else if (aax_sage_full_codes_file_is_valid && aax_sage_full_codes_details[0].Contains("QTESUM"))
+                    else if (bValidHeader && split_line[0].Contains("QTESUM"))
                     {
-                        aax_sage_full_codes_file_is_valid = false;
+                        bValidHeader = false;
 
                         GridId++;
                         dr = m_dtSalesQuotes.NewRow();
@@ -831,13 +830,13 @@ namespace BusinessWorksBridge
                         dr["Sage Id"] = quote_sage_id;
                         dr["Date"] = quote_date;
                         dr["Description"] = quote_description;
-                        dr["Tax"] = aax_sage_full_codes_details[5];
-                        dr["Ship To Address1"] = aax_sage_full_codes_details[17];
-                        dr["Ship To Address2"] = aax_sage_full_codes_details[18];
+                        dr["Tax"] = split_line[5];
+                        dr["Ship To Address1"] = split_line[17];
+                        dr["Ship To Address2"] = split_line[18];
                         dr["Ship To Address3"] = "";
-                        dr["Ship To City"] = aax_sage_full_codes_details[19];
-                        dr["Ship To State"] = aax_sage_full_codes_details[20];
-                        dr["Ship To Zip"] = aax_sage_full_codes_details[21];
+                        dr["Ship To City"] = split_line[19];
+                        dr["Ship To State"] = split_line[20];
+                        dr["Ship To Zip"] = split_line[21];
                         dr["Ship To Country"] = "US";
                         dr["IsTaxable"] = "Y";
                         
@@ -855,22 +854,22 @@ namespace BusinessWorksBridge
                                 //document tax on header
                                 if (m_dtSalesQuotes.Rows[i]["Type"].ToString() == "QTEHDR" )
                                 {
-                                    //ax_sage_full_codes_details[1]...[3] contain the taxing provider codes
-                                    //ax_sage_full_codes_details[4]...[6] contain the matching taxes
-                                    if (aax_sage_full_codes_details[1] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    //split_line[1]...[3] contain the taxing provider codes
+                                    //split_line[4]...[6] contain the matching taxes
+                                    if (split_line[1] == "AVA") //sage taxing provider code
                                     {
-                                        m_dtSalesQuotes.Rows[i]["Tax"] = aax_sage_full_codes_details[4];
-                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[4];
+                                        m_dtSalesQuotes.Rows[i]["Tax"] = split_line[4];
+                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = split_line[4];
                                     }
-                                    else if (aax_sage_full_codes_details[2] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    else if (split_line[2] == "AVA") //sage taxing provider code
                                     {
-                                        m_dtSalesQuotes.Rows[i]["Tax"] = aax_sage_full_codes_details[5];
-                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[5];
+                                        m_dtSalesQuotes.Rows[i]["Tax"] = split_line[5];
+                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = split_line[5];
                                     }
-                                    else if (aax_sage_full_codes_details[3] == "AVA") //sage ax_sage_full_codes taxing provider code
+                                    else if (split_line[3] == "AVA") //sage taxing provider code
                                     {
-                                        m_dtSalesQuotes.Rows[i]["Tax"] = aax_sage_full_codes_details[6];
-                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = aax_sage_full_codes_details[6];
+                                        m_dtSalesQuotes.Rows[i]["Tax"] = split_line[6];
+                                        m_dtSalesQuotes.Rows[i]["Avalara Tax"] = split_line[6];
                                     }
                                     else
                                     {
@@ -880,12 +879,12 @@ namespace BusinessWorksBridge
 
                                 //populate all document lines, detail,freight and summary
                                 //set overwrite tax and shipping address for all lines to have additional column in grid for copy paste and Excel validation
-                                m_dtSalesQuotes.Rows[i]["Ship To Address1"] = aax_sage_full_codes_details[17];
-                                m_dtSalesQuotes.Rows[i]["Ship To Address2"] = aax_sage_full_codes_details[18];
+                                m_dtSalesQuotes.Rows[i]["Ship To Address1"] = split_line[17];
+                                m_dtSalesQuotes.Rows[i]["Ship To Address2"] = split_line[18];
                                 m_dtSalesQuotes.Rows[i]["Ship To Address3"] = "";
-                                m_dtSalesQuotes.Rows[i]["Ship To City"] = aax_sage_full_codes_details[19];
-                                m_dtSalesQuotes.Rows[i]["Ship To State"] = aax_sage_full_codes_details[20];
-                                m_dtSalesQuotes.Rows[i]["Ship To Zip"] = aax_sage_full_codes_details[21];
+                                m_dtSalesQuotes.Rows[i]["Ship To City"] = split_line[19];
+                                m_dtSalesQuotes.Rows[i]["Ship To State"] = split_line[20];
+                                m_dtSalesQuotes.Rows[i]["Ship To Zip"] = split_line[21];
                                 m_dtSalesQuotes.Rows[i]["Ship To Country"] = "US";
 
                             }
