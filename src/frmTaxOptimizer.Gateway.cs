@@ -15,15 +15,15 @@ namespace BusinessWorksBridge
         {
             // Only data rows are enumerated, so group-by and other row types never reach the cast
             // below.
-            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridTaxPreviewSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridTaxPreviewSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
             {
                 // Convert.ToBoolean treats a null cell as unselected. A DBNull value throws
                 // InvalidCastException, so Select must hold a bool or null.
-                if (Convert.ToBoolean(aa.Cells["Select"].Value))
+                if (Convert.ToBoolean(row.Cells["Select"].Value))
                 {
                     // The grid must be bound to a DataTable or DataView for ListObject to be a
                     // DataRowView.
-                    CreateAvalaraTrx(((DataRowView)aa.ListObject).Row, "SalesInvoice");
+                    CreateAvalaraTrx(((DataRowView)row.ListObject).Row, "SalesInvoice");
                 }
             }
             // Repaints once, after all selected rows have been processed.
@@ -36,11 +36,11 @@ namespace BusinessWorksBridge
         /// </summary>
         private void VoidAvalaraTransactionsFromGrid()
         {
-            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridTaxPreviewSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridTaxPreviewSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
             {
-                if (Convert.ToBoolean(aa.Cells["Select"].Value))
+                if (Convert.ToBoolean(row.Cells["Select"].Value))
                 {
-                    AvalaraTrxVoid(((DataRowView)aa.ListObject).Row);
+                    AvalaraTrxVoid(((DataRowView)row.ListObject).Row);
                 }
             }
             this.gridTaxPreviewSalesOrders.Refresh();
@@ -136,18 +136,18 @@ namespace BusinessWorksBridge
                     
                     // Standard view shows only header rows (QTEHDR, SOHDR). Line and summary rows
                     // are hidden.
-                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in ultraGrid.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in ultraGrid.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                     {
                         // Each row needs a non-null Type value; a null throws here. A value
                         // matching neither header type gets black text.
-                        aa.Appearance.ForeColor = GetForeColorByType(aa.Cells["Type"].Value.ToString());
-                        if (aa.Cells["Type"].Value.ToString() == "QTEHDR" || aa.Cells["Type"].Value.ToString() == "SOHDR")
+                        row.Appearance.ForeColor = GetForeColorByType(row.Cells["Type"].Value.ToString());
+                        if (row.Cells["Type"].Value.ToString() == "QTEHDR" || row.Cells["Type"].Value.ToString() == "SOHDR")
                         {
-                            aa.Hidden = false;
+                            row.Hidden = false;
                         }
                         else
                         {
-                            aa.Hidden = true;
+                            row.Hidden = true;
                         }
                     }
                 }
@@ -179,20 +179,20 @@ namespace BusinessWorksBridge
                     band.Columns["ReturnModel"].Hidden = true;
                     band.Columns["AvalaraTxnCode"].Hidden = true;
                     band.Columns["AvalaraUrl"].Hidden = true;
-                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in ultraGrid.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in ultraGrid.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                     {
-                        aa.Appearance.ForeColor = GetForeColorByType(aa.Cells["Type"].Value.ToString());
-                        if (aa.Cells["Type"].Value.ToString() == "QTEHDR" || aa.Cells["Type"].Value.ToString() == "SOHDR")
+                        row.Appearance.ForeColor = GetForeColorByType(row.Cells["Type"].Value.ToString());
+                        if (row.Cells["Type"].Value.ToString() == "QTEHDR" || row.Cells["Type"].Value.ToString() == "SOHDR")
                         {
-                            aa.Hidden = false;
+                            row.Hidden = false;
                         }
-                        else if (aa.Cells["Type"].Value.ToString() == "QTESUM" || aa.Cells["Type"].Value.ToString() == "SOSUM")
+                        else if (row.Cells["Type"].Value.ToString() == "QTESUM" || row.Cells["Type"].Value.ToString() == "SOSUM")
                         {
-                            aa.Hidden = true;
+                            row.Hidden = true;
                         }
                         else
                         {
-                            aa.Hidden = false;
+                            row.Hidden = false;
                         }
                     }
                 }
@@ -225,10 +225,10 @@ namespace BusinessWorksBridge
                     band.Columns["AvalaraTxnCode"].Hidden = false;
                     band.Columns["AvalaraUrl"].Hidden = true;
                     // Debug shows every row regardless of Type.
-                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in ultraGrid.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in ultraGrid.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                     {
-                        aa.Appearance.ForeColor = GetForeColorByType(aa.Cells["Type"].Value.ToString());
-                        aa.Hidden = false;
+                        row.Appearance.ForeColor = GetForeColorByType(row.Cells["Type"].Value.ToString());
+                        row.Hidden = false;
                     }
                 }
                 else
@@ -300,16 +300,16 @@ namespace BusinessWorksBridge
                     band.Columns["ReturnModel"].Hidden = true;
                     band.Columns["AvalaraTxnCode"].Hidden = true;
                     band.Columns["AvalaraUrl"].Hidden = true;
-                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridDocumentSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridDocumentSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                     {
-                        aa.Appearance.ForeColor = GetForeColorByType(aa.Cells["Type"].Value.ToString());
-                        if (aa.Cells["Type"].Value.ToString() == "QTEHDR" || aa.Cells["Type"].Value.ToString() == "SOHDR")
+                        row.Appearance.ForeColor = GetForeColorByType(row.Cells["Type"].Value.ToString());
+                        if (row.Cells["Type"].Value.ToString() == "QTEHDR" || row.Cells["Type"].Value.ToString() == "SOHDR")
                         {
-                            aa.Hidden = false;
+                            row.Hidden = false;
                         }
                         else
                         {
-                            aa.Hidden = true;
+                            row.Hidden = true;
                         }
                     }
                 }
@@ -340,20 +340,20 @@ namespace BusinessWorksBridge
                     band.Columns["ReturnModel"].Hidden = true;
                     band.Columns["AvalaraTxnCode"].Hidden = true;
                     band.Columns["AvalaraUrl"].Hidden = true;
-                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridDocumentSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridDocumentSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                     {
-                        aa.Appearance.ForeColor = GetForeColorByType(aa.Cells["Type"].Value.ToString());
-                        if (aa.Cells["Type"].Value.ToString() == "QTEHDR" || aa.Cells["Type"].Value.ToString() == "SOHDR")
+                        row.Appearance.ForeColor = GetForeColorByType(row.Cells["Type"].Value.ToString());
+                        if (row.Cells["Type"].Value.ToString() == "QTEHDR" || row.Cells["Type"].Value.ToString() == "SOHDR")
                         {
-                            aa.Hidden = false;
+                            row.Hidden = false;
                         }
-                        else if (aa.Cells["Type"].Value.ToString() == "QTESUM" || aa.Cells["Type"].Value.ToString() == "SOSUM")
+                        else if (row.Cells["Type"].Value.ToString() == "QTESUM" || row.Cells["Type"].Value.ToString() == "SOSUM")
                         {
-                            aa.Hidden = true;
+                            row.Hidden = true;
                         }
                         else
                         {
-                            aa.Hidden = false;
+                            row.Hidden = false;
                         }
                     }
                 }
@@ -384,10 +384,10 @@ namespace BusinessWorksBridge
                     band.Columns["ReturnModel"].Hidden = false;
                     band.Columns["AvalaraTxnCode"].Hidden = false;
                     band.Columns["AvalaraUrl"].Hidden = false;
-                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridDocumentSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridDocumentSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                     {
-                        aa.Appearance.ForeColor = GetForeColorByType(aa.Cells["Type"].Value.ToString());
-                        aa.Hidden = false;
+                        row.Appearance.ForeColor = GetForeColorByType(row.Cells["Type"].Value.ToString());
+                        row.Hidden = false;
                     }
                 }
                 else
@@ -707,16 +707,16 @@ namespace BusinessWorksBridge
             if (this.m_current_docType == DocType.Quote)
             {
 
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridTaxPreviewQuotes.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridTaxPreviewQuotes.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                 {
-                    aa.Cells["Select"].Value = true;
+                    row.Cells["Select"].Value = true;
                 }
             }
             if (this.m_current_docType == DocType.SalesOrder)
             {
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridTaxPreviewSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridTaxPreviewSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                 {
-                    aa.Cells["Select"].Value = true;
+                    row.Cells["Select"].Value = true;
                 }
             }
         }
@@ -725,16 +725,16 @@ namespace BusinessWorksBridge
         {
             if (this.m_current_docType == DocType.Quote)
             {
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridTaxPreviewQuotes.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridTaxPreviewQuotes.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                 {
-                    aa.Cells["Select"].Value = false;
+                    row.Cells["Select"].Value = false;
                 }
             }
             if (this.m_current_docType == DocType.SalesOrder)
             {
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow aa in this.gridTaxPreviewSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridTaxPreviewSalesOrders.Rows.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow, null, null))
                 {
-                    aa.Cells["Select"].Value = false;
+                    row.Cells["Select"].Value = false;
                 }
             }
         }
