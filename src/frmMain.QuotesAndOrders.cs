@@ -32,7 +32,7 @@ namespace BusinessWorksBridge
             // double quote, so Description and ShipVia come out wrapped in double quotes and may
             // hold commas. Current Taxable Total sums quantity times price over taxable lines,
             // with NULLs taken as 0, and is 0 when there are none: 2 x 12.50 + 3 x 4.00 = 37.00.
-            string strYersterDayFilter = @"
+            string query = @"
                          SELECT 
                          CAST(0 AS bit) AS Include
                         ,QuoteDate AS 'Date'
@@ -113,7 +113,7 @@ namespace BusinessWorksBridge
 
             DataTable dt = new DataTable();
 
-            OdbcDataAdapter da = new OdbcDataAdapter(strYersterDayFilter, oConn);
+            OdbcDataAdapter da = new OdbcDataAdapter(query, oConn);
 
             da.Fill(dt);
 
@@ -155,7 +155,7 @@ namespace BusinessWorksBridge
             // Only lines with FKType 'O' and Type 6 are loaded. The file fields go out as Field0
             // to Field13, and LongDescription is wrapped in double quotes like the header
             // descriptions.
-            string strYersterDayFilter = @"
+            string query = @"
                         SELECT QuoteDate AS 'Date'
                         ,'Sales Quote Line' AS Document
                         ,SKOEQuote AS 'Document Id'
@@ -199,7 +199,7 @@ namespace BusinessWorksBridge
 
             DataTable dt = new DataTable();
 
-            OdbcDataAdapter da = new OdbcDataAdapter(strYersterDayFilter, oConnSQL);
+            OdbcDataAdapter da = new OdbcDataAdapter(query, oConnSQL);
 
             da.Fill(dt);
             dt.TableName = "OELineItem";
@@ -232,7 +232,7 @@ namespace BusinessWorksBridge
 
 
 
-            string strDate = @"
+            string query = @"
                          SELECT 
                          CAST(0 AS bit) AS Include
                         ,QuoteDate AS 'Date'
@@ -310,7 +310,7 @@ namespace BusinessWorksBridge
 
             DataTable dt = new DataTable();
 
-            OdbcDataAdapter da = new OdbcDataAdapter(strDate, oConn);
+            OdbcDataAdapter da = new OdbcDataAdapter(query, oConn);
 
             da.Fill(dt);
 
@@ -374,7 +374,7 @@ namespace BusinessWorksBridge
         /// </summary>
         private void RunAvalaraTaxComputaionForSelectedRows()
         {
-            string dc = "";
+            string documentId = "";
             string addr1 = "";
             string addr2 = "";
             string addr3 = "";
@@ -382,7 +382,7 @@ namespace BusinessWorksBridge
             string state = "";
             string postal = "";
             string country = "";
-            bool i2m = false;
+            bool include = false;
 
             ultraProgressBar1.Minimum = 0;
             // Every enumerated row advances the bar, ticked or not, so the bar tracks rows visited
@@ -397,16 +397,16 @@ namespace BusinessWorksBridge
             {
                 try
                 {
-                    i2m = Convert.ToBoolean(currentRow.Cells["Include"].Value);
+                    include = Convert.ToBoolean(currentRow.Cells["Include"].Value);
 
-                    if (i2m)
+                    if (include)
                     {
-                        dc = currentRow.Cells["Document Id"].Value.ToString();
+                        documentId = currentRow.Cells["Document Id"].Value.ToString();
 
                         // The key is inserted unquoted, so it must be numeric. An empty Document
                         // Id makes the filter expression invalid, and the row ends in the catch
                         // with that error in Message.
-                        m_dvSalesOrderLines.RowFilter = "[Document Id] = " + dc;
+                        m_dvSalesOrderLines.RowFilter = "[Document Id] = " + documentId;
 
 
                         addr1 = currentRow.Cells["ShipTO_Address1"].Value.ToString();
@@ -525,7 +525,7 @@ namespace BusinessWorksBridge
             
             var newFileName = "SalesOrder" + Guid.NewGuid().ToString() + ".txt";
             string result = "";
-            string dc = "";
+            string documentId = "";
             string addr1 = "";
             string addr2 = "";
             string addr3 = "";
@@ -533,11 +533,11 @@ namespace BusinessWorksBridge
             string state = "";
             string postal = "";
             string country = "";
-            bool i2m = false;
-            string masterSummaryLine="";
-            string masterItemLine="";
-            string masterSummaryLineItemLine = "";
-            int row = 0;
+            bool include = false;
+            string headerLine="";
+            string itemLine="";
+            string summaryLine = "";
+            int documentCount = 0;
 
             ultraProgressBar1.Minimum = 0;
             ultraProgressBar1.Maximum = gridSalesOrdersAndInvoices.Rows.Count;
@@ -550,19 +550,19 @@ namespace BusinessWorksBridge
                 try
                 {
                     result = "";
-                    i2m = Convert.ToBoolean(currentRow.Cells["Include"].Value);
+                    include = Convert.ToBoolean(currentRow.Cells["Include"].Value);
 
-                    if (i2m)
+                    if (include)
                     {
 
 
                         //Filter Row Item Lines
-                        dc = currentRow.Cells["Document Id"].Value.ToString();
+                        documentId = currentRow.Cells["Document Id"].Value.ToString();
 
                         // This filter must be set before the lines grid is enumerated below. That
                         // grid is bound to this view, so the filter decides which item lines go
                         // under this header. The same numeric-key rule applies as in the tax run.
-                        m_dvSalesOrderLines.RowFilter = "[Document Id] = " + dc;
+                        m_dvSalesOrderLines.RowFilter = "[Document Id] = " + documentId;
 
 
 
@@ -576,65 +576,65 @@ namespace BusinessWorksBridge
 
                         // Field0 and Field1 are joined without a comma, so a header line starts
                         // "/QTEHDR," followed by the customer ID.
-                        masterSummaryLine = currentRow.Cells["Field0"].Value.ToString();
-                        masterSummaryLine += currentRow.Cells["Field1"].Value.ToString();
+                        headerLine = currentRow.Cells["Field0"].Value.ToString();
+                        headerLine += currentRow.Cells["Field1"].Value.ToString();
 
 
-                        masterSummaryLine += "," + currentRow.Cells["Field2"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field3"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field4"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field5"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field6"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field2"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field3"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field4"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field5"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field6"].Value.ToString();
                         // Convert.ToDateTime throws on DBNull. A NULL date in Field7 to Field10
                         // therefore sends the row to the catch, and that row's lines are not
                         // appended. Text fields read through ToString become empty strings when
                         // NULL.
-                        masterSummaryLine += "," + Convert.ToDateTime(currentRow.Cells["Field7"].Value).ToString("MM/dd/yyyy");
-                        masterSummaryLine += "," + Convert.ToDateTime(currentRow.Cells["Field8"].Value).ToString("MM/dd/yyyy");
-                        masterSummaryLine += "," + Convert.ToDateTime(currentRow.Cells["Field9"].Value).ToString("MM/dd/yyyy");
-                        masterSummaryLine += "," + Convert.ToDateTime(currentRow.Cells["Field10"].Value).ToString("MM/dd/yyyy");
-                        masterSummaryLine += "," + currentRow.Cells["Field11"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field12"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field13"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field14"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field15"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field16"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field17"].Value.ToString();
-                        masterSummaryLine += "," + currentRow.Cells["Field18"].Value.ToString();
+                        headerLine += "," + Convert.ToDateTime(currentRow.Cells["Field7"].Value).ToString("MM/dd/yyyy");
+                        headerLine += "," + Convert.ToDateTime(currentRow.Cells["Field8"].Value).ToString("MM/dd/yyyy");
+                        headerLine += "," + Convert.ToDateTime(currentRow.Cells["Field9"].Value).ToString("MM/dd/yyyy");
+                        headerLine += "," + Convert.ToDateTime(currentRow.Cells["Field10"].Value).ToString("MM/dd/yyyy");
+                        headerLine += "," + currentRow.Cells["Field11"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field12"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field13"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field14"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field15"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field16"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field17"].Value.ToString();
+                        headerLine += "," + currentRow.Cells["Field18"].Value.ToString();
 
 
 
 
                         // The summary line is always tagged "/QTESUM". It takes Field2 to Field17
                         // from the same cells as the header line, and Field18 is not written.
-                        masterSummaryLineItemLine = "/";
+                        summaryLine = "/";
 
-                        masterSummaryLineItemLine += "QTESUM";
+                        summaryLine += "QTESUM";
 
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field2"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field3"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field4"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field5"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field6"].Value.ToString();
-                        masterSummaryLineItemLine += "," + Convert.ToDateTime(currentRow.Cells["Field7"].Value).ToString("MM/dd/yyyy");
-                        masterSummaryLineItemLine += "," + Convert.ToDateTime(currentRow.Cells["Field8"].Value).ToString("MM/dd/yyyy");
-                        masterSummaryLineItemLine += "," + Convert.ToDateTime(currentRow.Cells["Field9"].Value).ToString("MM/dd/yyyy");
-                        masterSummaryLineItemLine += "," + Convert.ToDateTime(currentRow.Cells["Field10"].Value).ToString("MM/dd/yyyy");
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field11"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field12"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field13"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field14"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field15"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field16"].Value.ToString();
-                        masterSummaryLineItemLine += "," + currentRow.Cells["Field17"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field2"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field3"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field4"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field5"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field6"].Value.ToString();
+                        summaryLine += "," + Convert.ToDateTime(currentRow.Cells["Field7"].Value).ToString("MM/dd/yyyy");
+                        summaryLine += "," + Convert.ToDateTime(currentRow.Cells["Field8"].Value).ToString("MM/dd/yyyy");
+                        summaryLine += "," + Convert.ToDateTime(currentRow.Cells["Field9"].Value).ToString("MM/dd/yyyy");
+                        summaryLine += "," + Convert.ToDateTime(currentRow.Cells["Field10"].Value).ToString("MM/dd/yyyy");
+                        summaryLine += "," + currentRow.Cells["Field11"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field12"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field13"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field14"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field15"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field16"].Value.ToString();
+                        summaryLine += "," + currentRow.Cells["Field17"].Value.ToString();
 
-                        if (row == 0)
+                        if (documentCount == 0)
                             {
-                            result = masterSummaryLine;
+                            result = headerLine;
                             }
                            else
                             {
-                            result =  Environment.NewLine + masterSummaryLine;
+                            result =  Environment.NewLine + headerLine;
                             }
 
 
@@ -645,39 +645,39 @@ namespace BusinessWorksBridge
 
                             // Each item line starts with a line break, so items follow the header
                             // on lines of their own, e.g. "/QTELI,6," followed by the part ID.
-                            masterItemLine = Environment.NewLine;
-                            masterItemLine += currentRowLine.Cells["Field0"].Value.ToString();
-                            masterItemLine += currentRowLine.Cells["Field1"].Value.ToString();
+                            itemLine = Environment.NewLine;
+                            itemLine += currentRowLine.Cells["Field0"].Value.ToString();
+                            itemLine += currentRowLine.Cells["Field1"].Value.ToString();
 
-                        masterItemLine += "," + currentRowLine.Cells["Field2"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field3"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field4"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field5"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field6"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field7"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field8"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field9"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field10"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field11"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field12"].Value.ToString();
-                        masterItemLine += "," + currentRowLine.Cells["Field13"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field2"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field3"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field4"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field5"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field6"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field7"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field8"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field9"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field10"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field11"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field12"].Value.ToString();
+                        itemLine += "," + currentRowLine.Cells["Field13"].Value.ToString();
 
 
-                        result += masterItemLine;
+                        result += itemLine;
 
                         }
 
                         result += Environment.NewLine;
-                        result += masterSummaryLineItemLine;
+                        result += summaryLine;
 
                         // Windows accepts '/' as a path separator, so the directory text and the
                         // file name are joined with it. result, the write's error text or empty, is
                         // shown on the row and cleared again at the top of the next row.
                         result = AppendToResultsFile(txtBWGAccessTempDirectory.Text + "/" + newFileName, result);
                         currentRow.Cells["Message"].Value = result;
-                        // row counts the documents written, so only the first starts without a
-                        // line break.
-                        row = row + 1;
+                        // documentCount counts the documents written, so only the first
+                        // starts without a line break.
+                        documentCount = documentCount + 1;
                     }
 
 

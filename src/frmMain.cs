@@ -695,8 +695,8 @@ namespace BusinessWorksBridge
         {
             // Only the date part is kept. It is written in yyyy-MM-dd form inside an ODBC {d'...'}
             // escape, and BETWEEN includes both end days.
-            string s = start.ToString("yyyy-MM-dd");
-            string ee = end.ToString("yyyy-MM-dd");
+            string startDate = start.ToString("yyyy-MM-dd");
+            string endDate = end.ToString("yyyy-MM-dd");
 
 
 
@@ -739,7 +739,7 @@ namespace BusinessWorksBridge
                         WHERE 
 						OESalesOrder.IsTaxable = 'T' AND OELineItem.Type = 6 
 						AND OELineItem.FKType = 'O'  
-                         AND QuoteDate BETWEEN {d'" + s + "'} AND {d'" + ee + @"'} 
+                         AND QuoteDate BETWEEN {d'" + startDate + "'} AND {d'" + endDate + @"'} 
                       
                         ";
 
