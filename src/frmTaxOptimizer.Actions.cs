@@ -179,8 +179,8 @@ namespace BusinessWorksBridge
             ultraProgressBar1.Maximum = 0;
             ultraProgressBar1.Maximum = iCount;
 
-            Dictionary<string, string> myDict1 = new Dictionary<string, string>();
-            Dictionary<string, string> myDict2 = new Dictionary<string, string>();
+            Dictionary<string, string> statusByCode = new Dictionary<string, string>();
+            Dictionary<string, string> urlByCode = new Dictionary<string, string>();
 
             FetchResult<Avalara.AvaTax.RestClient.TransactionModel> fetch_result = m_Client.ListTransactionsByCompany(m_avalara_company_code, null, "", "", null, null, "");
 
@@ -188,13 +188,13 @@ namespace BusinessWorksBridge
             {
                 // When a transaction code repeats, the first status and URL are kept and later
                 // ones are skipped, so Add never throws on a duplicate key.
-                if (!myDict1.ContainsKey(Convert.ToString(fetch_result.value[i].code)))
+                if (!statusByCode.ContainsKey(Convert.ToString(fetch_result.value[i].code)))
                 {
-                    myDict1.Add(Convert.ToString(fetch_result.value[i].code), Convert.ToString(fetch_result.value[i].status));
+                    statusByCode.Add(Convert.ToString(fetch_result.value[i].code), Convert.ToString(fetch_result.value[i].status));
                     // The link is built from the configured environment's site, the account id,
                     // the company id and the transaction id returned for that transaction.
                     url = (m_avalara_environment == "SANDBOX" ? "https://sandbox.admin.avalara.com" : "https://admin.avalara.com") + "/cup/a/" + m_avalara_company_account_id + "/c/" + fetch_result.value[i].companyId + "/transactions/" + fetch_result.value[i].id;
-                    myDict2.Add(Convert.ToString(fetch_result.value[i].code), url);
+                    urlByCode.Add(Convert.ToString(fetch_result.value[i].code), url);
                 }
             }
 
@@ -205,10 +205,10 @@ namespace BusinessWorksBridge
                 // Lets the window repaint and respond while rows are processed.
                 Application.DoEvents();
 
-                if (myDict1.ContainsKey(Convert.ToString(row.Cells["Document Id"].Value)))
+                if (statusByCode.ContainsKey(Convert.ToString(row.Cells["Document Id"].Value)))
                 {
-                    row.Cells["Avalara Status"].Value = myDict1[Convert.ToString(row.Cells["Document Id"].Value)];
-                    row.Cells["AvalaraURL"].Value = myDict2[Convert.ToString(row.Cells["Document Id"].Value)];
+                    row.Cells["Avalara Status"].Value = statusByCode[Convert.ToString(row.Cells["Document Id"].Value)];
+                    row.Cells["AvalaraURL"].Value = urlByCode[Convert.ToString(row.Cells["Document Id"].Value)];
                 }
                 else
                 {
