@@ -526,13 +526,6 @@ namespace BusinessWorksBridge
             var newFileName = "SalesOrder" + Guid.NewGuid().ToString() + ".txt";
             string result = "";
             string documentId = "";
-            string addr1 = "";
-            string addr2 = "";
-            string addr3 = "";
-            string city = "";
-            string state = "";
-            string postal = "";
-            string country = "";
             bool include = false;
             string headerLine="";
             string itemLine="";
@@ -563,16 +556,6 @@ namespace BusinessWorksBridge
                         // grid is bound to this view, so the filter decides which item lines go
                         // under this header. The same numeric-key rule applies as in the tax run.
                         m_dvSalesOrderLines.RowFilter = "[Document Id] = " + documentId;
-
-
-
-                        addr1 = currentRow.Cells["ShipTO_Address1"].Value.ToString();
-                        addr2 = currentRow.Cells["ShipTO_Address2"].Value.ToString();
-                        addr3 = null;
-                        city = currentRow.Cells["ShipTO_City"].Value.ToString();
-                        state = currentRow.Cells["ShipTO_State"].Value.ToString();
-                        postal = currentRow.Cells["ShipTO_ZipCode"].Value.ToString();
-                        country = "US";
 
                         // Field0 and Field1 are joined without a comma, so a header line starts
                         // "/QTEHDR," followed by the customer ID.

@@ -24,13 +24,6 @@ namespace BusinessWorksBridge
             string strHeader = "";
             string strResult = "";
             string strDocumentID = "";
-            string strShipToAddress1 = "";
-            string strShipToAddress2 = "";
-            string strShipToAddress3 = "";
-            string strShipToCity = "";
-            string strShipToState = "";
-            string strShipToZipCode = "";
-            string strShipToCountry = "";
             bool boolIncludeSalesOrder = false;
 
             string newLine = "";
@@ -65,15 +58,6 @@ namespace BusinessWorksBridge
                         // Set before the lines grid is walked below, so the lines read there are
                         // meant to be this document's only.
                         m_dvSalesOrderLines.RowFilter = "[Document Id] = " + strDocumentID;
-
-                        strShipToAddress1 = row.Cells["ShipTO_Address1"].Value.ToString();
-                        strShipToAddress2 = row.Cells["ShipTO_Address2"].Value.ToString();
-                        strShipToAddress3 = null;
-                        strShipToCity = row.Cells["ShipTO_City"].Value.ToString();
-                        strShipToState = row.Cells["ShipTO_State"].Value.ToString();
-                        strShipToZipCode = row.Cells["ShipTO_ZipCode"].Value.ToString();
-                        strShipToCountry = "US";
-
 
                         // Field0 and Field1 are joined with no comma between them. Every later
                         // field is comma-separated, and the four date fields are written as
@@ -295,8 +279,8 @@ namespace BusinessWorksBridge
                 for (int i = 0; i < 2; i++)
                 {
                     transaction.WithLine(
-                        (decimal)10.0,
-                        (decimal)i,
+                        10.0M,
+                        i,
                         "P0000000", null, null,null, null);
                 }
 
@@ -365,7 +349,6 @@ namespace BusinessWorksBridge
         private void gridSalesOrdersAndInvoices_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
         {
             UltraGridLayout layout = e.Layout;
-            UltraGridOverride o = layout.Override;
 
             // Sizes all columns to fill the grid's width.
             layout.AutoFitStyle = AutoFitStyle.ResizeAllColumns;
@@ -383,7 +366,6 @@ namespace BusinessWorksBridge
         private void gridSalesOrdersAndInvoiceLines_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
         {
             UltraGridLayout layout = e.Layout;
-            UltraGridOverride o = layout.Override;
 
             layout.AutoFitStyle = AutoFitStyle.ResizeAllColumns;
         }
