@@ -329,8 +329,7 @@ namespace BusinessWorksBridge
                 // A parse error, such as a line with too few columns, is shown to the user. The
                 // row is still added if Document was set before the failure, and the columns after
                 // that point stay unset.
-                string err_message = ex.ToString();
-                MessageBox.Show(err_message);
+                MessageBox.Show(ex.ToString());
 
             }
 
@@ -480,8 +479,7 @@ namespace BusinessWorksBridge
                 {
                     // The catch is per line, so after a bad line the message shows and reading
                     // goes on with the next line.
-                    string err_message = ex.ToString();
-                    MessageBox.Show(err_message);
+                    MessageBox.Show(ex.ToString());
                 }
             }
 
@@ -626,8 +624,7 @@ namespace BusinessWorksBridge
                 }
                 catch (Exception ex)
                 {
-                    string err_message = ex.ToString();
-                    MessageBox.Show(err_message);
+                    MessageBox.Show(ex.ToString());
                 }
             }
 
@@ -913,8 +910,7 @@ namespace BusinessWorksBridge
                 }
                 catch (Exception ex)
                 {
-                    string err_message = ex.ToString();
-                    MessageBox.Show(err_message);
+                    MessageBox.Show(ex.ToString());
 
                 }
 

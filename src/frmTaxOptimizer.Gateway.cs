@@ -518,8 +518,7 @@ namespace BusinessWorksBridge
                 // file both mean success.
                 if (File.Exists(this.m_temp_directory_export_err_file_path))
                 {
-                    string text = "";
-                    text = File.ReadAllText(this.m_temp_directory_export_err_file_path, System.Text.Encoding.UTF8);
+                    string text = File.ReadAllText(this.m_temp_directory_export_err_file_path, System.Text.Encoding.UTF8);
                     if (text.Length > 0)
                     {
                         MessageBox.Show(text);
@@ -604,8 +603,7 @@ namespace BusinessWorksBridge
             {
                 if (File.Exists(this.m_temp_directory_import_err_file_path))
                 {
-                    string text = "";
-                    text = File.ReadAllText(this.m_temp_directory_import_err_file_path, System.Text.Encoding.UTF8);
+                    string text = File.ReadAllText(this.m_temp_directory_import_err_file_path, System.Text.Encoding.UTF8);
                     if (text.Length > 0)
                     {
                         MessageBox.Show(text);

@@ -109,8 +109,7 @@ namespace BusinessWorksBridge
                         }
                         catch (Exception ex)
                         {
-                            string m = ex.ToString();
-                            MessageBox.Show(m);
+                            MessageBox.Show(ex.ToString());
                         }
                     }
                     else if (IsHeader && fields[0].Contains("SOSUM"))
@@ -232,8 +231,7 @@ namespace BusinessWorksBridge
                 }
                 catch (Exception ex)
                 {
-                    string m = ex.ToString();
-                    MessageBox.Show(m);
+                    MessageBox.Show(ex.ToString());
                 }
             }
             file.Close();
@@ -670,7 +668,6 @@ namespace BusinessWorksBridge
         /// </summary>
         public bool IsDateTime(string text)
         {
-            var result = false;
             DateTime temp;
             if (string.IsNullOrEmpty(text))
             {
@@ -678,8 +675,7 @@ namespace BusinessWorksBridge
             }
             else
             {
-                result = DateTime.TryParse(text, out temp);
-                return result;
+                return DateTime.TryParse(text, out temp);
             }
         }
 
