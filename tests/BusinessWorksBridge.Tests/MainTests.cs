@@ -14,7 +14,7 @@ using NUnit.Framework;
 namespace BusinessWorksBridge.Tests
 {
     /// <summary>
-    /// The jobs of frmMain (issue 7) and the rules they rest on, driven through the window with the
+    /// The jobs of frmMain and the rules they rest on, driven through the window with the
     /// ODBC stand-in (DSN BWODBC), the in-process tax service and a fresh copy of Database/BWBridge.db.
     /// </summary>
     [TestFixture]

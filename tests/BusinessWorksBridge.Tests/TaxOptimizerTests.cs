@@ -14,7 +14,7 @@ using NUnit.Framework;
 namespace BusinessWorksBridge.Tests
 {
     /// <summary>
-    /// The jobs of frmTaxOptimizer (issue 6) and the rules they rest on, driven through the window with
+    /// The jobs of frmTaxOptimizer and the rules they rest on, driven through the window with
     /// the gateway stand-in and its sample company, and the in-process tax service.
     /// </summary>
     [TestFixture]
