@@ -21,7 +21,7 @@ namespace BusinessWorksBridge
             // The GUID makes a new file name on every run. Every included row in this run is
             // appended to this same file.
             string strFileName = "SalesOrder" + Guid.NewGuid().ToString() + ".txt";
-            string strHeader = "";
+            string strDocument = "";
             string strResult = "";
             string strDocumentID = "";
             bool boolIncludeSalesOrder = false;
@@ -47,7 +47,7 @@ namespace BusinessWorksBridge
                 {
                     // Cleared for each row so text built for an earlier row is never written
                     // again.
-                    strHeader = "";
+                    strDocument = "";
 
                     // A null cell converts to false, so that row is skipped.
                     boolIncludeSalesOrder = Convert.ToBoolean(row.Cells["Include"].Value);
@@ -108,11 +108,11 @@ namespace BusinessWorksBridge
                         // left off only for the first of them.
                         if (index == 0)
                         {
-                            strHeader = newLine;
+                            strDocument = newLine;
                         }
                         else
                         {
-                            strHeader = Environment.NewLine + newLine;
+                            strDocument = Environment.NewLine + newLine;
                         }
 
 
@@ -137,18 +137,18 @@ namespace BusinessWorksBridge
                             newLineLine += "," + siRow.Cells["Field12"].Value.ToString();
                             newLineLine += "," + siRow.Cells["Field13"].Value.ToString();
 
-                            strHeader += newLineLine;
+                            strDocument += newLineLine;
                         }
 
 
                         // No newline is written after the summary. The next order's header
                         // supplies its own leading newline.
-                        strHeader += Environment.NewLine;
-                        strHeader += newLineSum;
+                        strDocument += Environment.NewLine;
+                        strDocument += newLineSum;
 
                         // AppendToResultsFile returns the error text instead of throwing, so a
                         // failed write never reaches the catch blocks below and is shown here.
-                        strResult = AppendToResultsFile(txtBWGAccessTempDirectory.Text + "/" + strFileName, strHeader);
+                        strResult = AppendToResultsFile(txtBWGAccessTempDirectory.Text + "/" + strFileName, strDocument);
                         row.Cells["Message"].Value = strResult;
                         index += 1;
                     }
