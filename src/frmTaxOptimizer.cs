@@ -399,13 +399,13 @@ namespace BusinessWorksBridge
         {
             this.Text = "BW Tax Pro " + GetVersion();
 
-            #region View First Tab Only
+            #region Splash Screen
             // The splash is shown topmost before the network ping below, so it stays in front
             // while loading waits on the service.
             m_frmSplash = new frmSplash();
             m_frmSplash.TopMost = true;
             m_frmSplash.Show();
-            #endregion View First Tab Only
+            #endregion Splash Screen
 
             timer1.Start();
 
