@@ -49,7 +49,7 @@ namespace BusinessWorksBridge
                 new System.IO.StreamReader(m_sage_export_SALESORDER_file_name);
             // Line and summary records are taken only between a header and its summary. Records
             // before the first header, or after a summary and before the next header, are skipped.
-            bool IsHeader = false;
+            bool bValidHeader = false;
             while ((inLine = file.ReadLine()) != null)
             {
                 try
@@ -60,7 +60,7 @@ namespace BusinessWorksBridge
                     fields = SplitQuoted(inLine, ',', '\"');
                     if (fields[0].Contains("SOHDR"))
                     {
-                        IsHeader = true;
+                        bValidHeader = true;
                         intLineNum = 0;
                         // Document Id is the company field plus the document number left-padded
                         // with zeros to 12 digits. For example, "01" and "345" give
@@ -84,7 +84,7 @@ namespace BusinessWorksBridge
                     //------------------------------------------
                     // Add new Sales Order lines to temporary data table
                     //------------------------------------------
-                    else if ((IsHeader) && (fields[0].Contains("SOLI")) && (fields[1] != "H") && (fields[1] != "V"))
+                    else if ((bValidHeader) && (fields[0].Contains("SOLI")) && (fields[1] != "H") && (fields[1] != "V"))
                     {
                         try
                         {
@@ -112,11 +112,11 @@ namespace BusinessWorksBridge
                             MessageBox.Show(ex.ToString());
                         }
                     }
-                    else if (IsHeader && fields[0].Contains("SOSUM"))
+                    else if (bValidHeader && fields[0].Contains("SOSUM"))
                     {
                         // Clearing the flag ends the document, so any further lines before the
                         // next header are ignored.
-                        IsHeader = false;
+                        bValidHeader = false;
                         intRowNum++;
                         dr = m_dtSalesOrders.NewRow();
                         dr["GridId"] = intRowNum;
